@@ -52,7 +52,7 @@ public class FlipbookBehaviour : MonoBehaviour {
             _currentPage--;
             _fader.SetTo(0);
             _fader.FadeTo(1, _moveSpeed);
-            _currentPosition = transform.position;
+            _currentPosition = Camera.main.transform.position;
             _nextPosition = _pages[_currentPage].transform.position;
         } else {
             LoadingIndicatorHelper.ShowIndicator("", "Loading...");

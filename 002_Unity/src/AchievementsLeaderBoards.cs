@@ -36,11 +36,10 @@ public class AchievementsLeaderBoards : MonoBehaviour
             if (_instance == null)
             {
                 GameObject go = new GameObject("AchievementsLeaderBoards");
-                go.AddComponent<GameCenter_handler>();
+                go.AddComponent<AchievementsLeaderBoards>();
             }
 
-            // _instance is set only in Awake, so this is null until a component of this class has
-            // awoken.
+            // AddComponent runs Awake at once, and Awake sets _instance.
             return _instance;
         }
     }

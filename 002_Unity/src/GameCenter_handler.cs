@@ -351,16 +351,15 @@ public class GameCenter_handler : MonoBehaviour
                 case "CgkIx-WSpKoFEAIQPw":
                     Freaking50 = true;
                     break;
-                // The MaxP flags pair with ids that are not ordered by tier number. MaxPotion uses
-                // these same id-to-flag pairs.
+                // MaxPotion uses these same id-to-flag pairs.
                 case "CgkIx-WSpKoFEAIQQA":
-                    MaxP10 = true;
+                    MaxP5 = true;
                     break;
                 case "CgkIx-WSpKoFEAIQQQ":
-                    MaxP50 = true;
+                    MaxP10 = true;
                     break;
                 case "CgkIx-WSpKoFEAIQQg":
-                    MaxP5 = true;
+                    MaxP50 = true;
                     break;
                 case "CgkIx-WSpKoFEAIQTg":
                     Swing100 = true;
@@ -808,7 +807,7 @@ public class GameCenter_handler : MonoBehaviour
 
         if (!lollipopsSpent20000)
         {
-            PlayGamesPlatform.Instance.IncrementAchievement("CgkIx-WSpKoFEAIQBw", (int)Progress*0, (bool result) => {
+            PlayGamesPlatform.Instance.IncrementAchievement("CgkIx-WSpKoFEAIQBw", (int)Progress, (bool result) => {
                 // handle success or failure
                 if (result)
                 {

@@ -462,7 +462,7 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 		MonobehaviourSingleton<LevelLoader>.Instance().pauseGame(this._gameWasPaused);
 		// Unsubscribes on the first answer so later alerts do not reach this handler again.
 		EtceteraAndroidManager.alertButtonClickedEvent -= new Action<string>(this.OnOnBackDone);
-		if (param == "yes")
+		if (param == Language.Get("Yes"))
 		{
 			MonobehaviourSingleton<GlobalStatistics>.Instance().SaveStatistics();
 			Application.LoadLevel("UpgradeScene");

@@ -153,14 +153,14 @@ public class StatisticsLoaderBehaviour : MonoBehaviour
 
     protected void ShowSuccess(PackedSprite badgeSuccess)
     {
-        // Compares raw life against 0.7 and 0.9, not the percentage; above 0.9 gold overrides
+        // Compares life / startlife against 0.7 and 0.9; above 0.9 gold overrides
         // silver.
-        if (_statisticsElem._life > 0.7f)
+        if (_statisticsElem._life / _statisticsElem._startlife > 0.7f)
         {
             badgeSuccess.PlayAnim("silver");
         }
 
-        if (_statisticsElem._life > 0.9f)
+        if (_statisticsElem._life / _statisticsElem._startlife > 0.9f)
         {
             badgeSuccess.PlayAnim("gold");
             Instantiate(_explosionParticles, badgeSuccess.transform.position - (new Vector3(0, 0, 5)), Quaternion.identity);

@@ -1,0 +1,10 @@
+/// <summary>
+/// Kind of a DebugDisplay message.
+/// </summary>
+public enum DebugType
+{
+    LOG,
+    WARNING,
+    ERROR,
+    FATAL_ERROR
+}

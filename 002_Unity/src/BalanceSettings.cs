@@ -1,0 +1,7 @@
+/// <summary>
+/// The game's balance numbers.
+/// </summary>
+public class BalanceSettings
+{
+	public UpgradesBalance _upgrades = new UpgradesBalance();
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Sent with a sound id to have SoundManagerBehaviour play that sound.
+/// </summary>
+public class PlaySoundEvent : EventBase<string> {
+}

@@ -1,0 +1,487 @@
+// Stand-in for the Unity engine (not the real engine): MonoBehaviour, its life cycle and coroutines, and the frame loop.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine
+{
+	public class MonoBehaviour : Behaviour
+	{
+		[NonSerialized] internal bool _awakeCalled, _awakeDone, _running, _started;
+
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+		// a named method that returns no IEnumerator simply runs
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			MethodInfo m = Engine.MessageMethod(GetType(), methodName, value);
+			if (m == null)
+			{
+				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+				return null;
+			}
+			IEnumerator e = Engine.Invoke(this, m, value) as IEnumerator;
+			return e == null ? null : StartCoroutine(e);
+		}
+	}
+
+	public sealed class Coroutine
+	{
+		internal MonoBehaviour _owner;
+		internal readonly Stack<IEnumerator> _stack = new Stack<IEnumerator>();
+		internal object _wait;
+		internal int _frame;
+		internal float _until;
+		internal bool _done;
+	}
+
+	public sealed class WaitForSeconds
+	{
+		internal float _seconds;
+		public WaitForSeconds(float seconds) { _seconds = seconds; }
+	}
+
+	// The engine's own state and loop.
+	internal static class Engine
+	{
+		internal static readonly List<GameObject> Objects = new List<GameObject>();
+		internal static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
+		static readonly List<MonoBehaviour> _behaviours = new List<MonoBehaviour>();
+		static readonly List<Coroutine> _coroutines = new List<Coroutine>();
+		static readonly List<KeyValuePair<Object, float>> _pendingDestroys = new List<KeyValuePair<Object, float>>();
+		static readonly HashSet<Object> _dying = new HashSet<Object>();
+		static readonly Dictionary<string, List<MethodInfo>> _methods = new Dictionary<string, List<MethodInfo>>();
+		internal static bool Loading;
+		internal static string PendingLevel;
+		internal static int Frame;
+
+		// ---- messages ----
+		static List<MethodInfo> Methods(Type type, string name)
+		{
+			string key = type.AssemblyQualifiedName + ":" + name;
+			List<MethodInfo> list;
+			if (_methods.TryGetValue(key, out list)) return list;
+			list = new List<MethodInfo>();
+			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (m.Name == name && m.GetParameters().Length <= 1 && !m.ContainsGenericParameters) list.Add(m);
+			_methods[key] = list;
+			return list;
+		}
+
+		internal static MethodInfo MessageMethod(Type type, string name, object value)
+		{
+			List<MethodInfo> list = Methods(type, name);
+			foreach (MethodInfo m in list)
+			{
+				ParameterInfo[] p = m.GetParameters();
+				if (p.Length == 1 && (value == null ? !p[0].ParameterType.IsValueType : p[0].ParameterType.IsInstanceOfType(value))) return m;
+			}
+			foreach (MethodInfo m in list) if (m.GetParameters().Length == 0) return m;
+			return null;
+		}
+
+		internal static object Invoke(object target, MethodInfo m, object value)
+		{
+			try
+			{
+				return m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : new[] { value }, null);
+			}
+			catch (Exception e)
+			{
+				LogException(e);
+				return null;
+			}
+		}
+
+		// as the engine does: logged as an error, and the frame goes on (the stack up to the engine's own call)
+		internal static void LogException(Exception e)
+		{
+			string stack = e.StackTrace ?? "";
+			int cut = stack.IndexOf("   at System.Reflection.");
+			Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + (cut < 0 ? stack : stack.Substring(0, cut)).TrimEnd());
+		}
+
+		static object Call(MonoBehaviour mb, string name)
+		{
+			foreach (MethodInfo m in Methods(mb.GetType(), name))
+				if (m.GetParameters().Length == 0) return Invoke(mb, m, null);
+			return null;
+		}
+
+		internal static void Message(IEnumerable<GameObject> gos, string name, object value, SendMessageOptions options)
+		{
+			bool found = false;
+			foreach (GameObject go in gos)
+				foreach (Component c in go._components.ToArray())
+				{
+					MethodInfo m = c is MonoBehaviour && !c._destroyed ? MessageMethod(c.GetType(), name, value) : null;
+					if (m == null) continue;
+					found = true;
+					Invoke(c, m, value);
+				}
+			if (!found && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + name + " has no receiver!");
+		}
+
+		// ---- life cycle ----
+		internal static Component AddRaw(GameObject go, Type type)
+		{
+			Component c = (Component)Activator.CreateInstance(type, true);
+			c._go = go;
+			go._components.Add(c);
+			if (c is MonoBehaviour) _behaviours.Add((MonoBehaviour)c);
+			return c;
+		}
+
+		internal static void Wake(MonoBehaviour mb)
+		{
+			if (mb._awakeCalled) return;
+			mb._awakeCalled = true;
+			Call(mb, "Awake");
+			mb._awakeDone = true;
+			Refresh(mb);
+		}
+
+		// OnEnable / OnDisable as the behaviour becomes enabled-and-active or stops being so
+		internal static void Refresh(MonoBehaviour mb)
+		{
+			if (!mb._awakeDone) return;
+			bool run = mb.enabled && !mb._destroyed && mb.gameObject.activeInHierarchy;
+			if (run == mb._running) return;
+			mb._running = run;
+			Call(mb, run ? "OnEnable" : "OnDisable");
+		}
+
+		internal static List<GameObject> Tree(GameObject go)
+		{
+			List<GameObject> list = new List<GameObject> { go };
+			for (int i = 0; i < list.Count; i++)
+				foreach (Transform t in list[i].transform._children) list.Add(t.gameObject);
+			return list;
+		}
+
+		// brings the behaviours of go and its children in line with their activity
+		internal static void Sync(GameObject go)
+		{
+			if (Loading) return;
+			foreach (GameObject g in Tree(go))
+			{
+				bool active = g.activeInHierarchy;
+				foreach (Component c in g._components.ToArray())
+				{
+					MonoBehaviour mb = c as MonoBehaviour;
+					if (mb == null || mb._destroyed) continue;
+					if (active && !mb._awakeCalled) Wake(mb);
+					else Refresh(mb);
+					if (!active) StopCoroutines(mb);
+				}
+			}
+		}
+
+		// ---- destroy ----
+		internal static void Destroy(Object obj, float delay)
+		{
+			if (obj != null) _pendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
+		}
+
+		static void FlushDestroys()
+		{
+			List<KeyValuePair<Object, float>> due = _pendingDestroys.FindAll(p => p.Value <= Time.time);
+			_pendingDestroys.RemoveAll(p => p.Value <= Time.time);
+			foreach (KeyValuePair<Object, float> p in due) DestroyNow(p.Key);
+		}
+
+		internal static void DestroyNow(Object obj)
+		{
+			if (obj == null || !_dying.Add(obj)) return;
+			try
+			{
+				GameObject go = obj as GameObject;
+				if (obj is Transform) Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
+				else if (go != null)
+				{
+					List<GameObject> tree = Tree(go);
+					List<MonoBehaviour> mbs = new List<MonoBehaviour>();
+					foreach (GameObject g in tree)
+						foreach (Component c in g._components) if (c is MonoBehaviour) mbs.Add((MonoBehaviour)c);
+					foreach (MonoBehaviour mb in mbs) Ending(mb, "OnDisable");
+					foreach (MonoBehaviour mb in mbs) Ending(mb, "OnDestroy");
+					if (go.transform.parent != null) go.transform.parent._children.Remove(go.transform);
+					foreach (GameObject g in tree)
+					{
+						foreach (Component c in g._components) Gone(c);
+						g._destroyed = true;
+						Objects.Remove(g);
+					}
+				}
+				else
+				{
+					Component c = (Component)obj;
+					if (c is MonoBehaviour)
+					{
+						Ending((MonoBehaviour)c, "OnDisable");
+						Ending((MonoBehaviour)c, "OnDestroy");
+					}
+					c.gameObject._components.Remove(c);
+					Gone(c);
+				}
+			}
+			finally { _dying.Remove(obj); }
+		}
+
+		static void Ending(MonoBehaviour mb, string message)
+		{
+			if (message == "OnDisable" ? !mb._running : !mb._awakeCalled) return;
+			mb._running = false;
+			Call(mb, message);
+		}
+
+		static void Gone(Component c)
+		{
+			c._destroyed = true;
+			MonoBehaviour mb = c as MonoBehaviour;
+			if (mb == null) return;
+			StopCoroutines(mb);
+			_behaviours.Remove(mb);
+		}
+
+		// ---- Instantiate: the object with its children, their components' serialised fields, references inside remapped ----
+		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		{
+			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
+			GameObject src = original as GameObject ?? ((Component)original).gameObject;
+			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
+			GameObject root = CloneTree(src, map);
+			foreach (KeyValuePair<Object, Object> p in new List<KeyValuePair<Object, Object>>(map))
+				if (p.Key is Component && !(p.Key is Transform)) CopyFields(p.Key, p.Value, map, typeof(Component));
+			root.name = src.name + "(Clone)";
+			root.transform.position = position ?? src.transform.position;
+			root.transform.rotation = rotation ?? src.transform.rotation;
+			Sync(root);
+			return map[original];
+		}
+
+		static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
+		{
+			GameObject go = new GameObject(src.name);
+			go._activeSelf = src._activeSelf;
+			go.hideFlags = src.hideFlags;
+			map[src] = go;
+			map[src.transform] = go.transform;
+			go.transform._localPosition = src.transform._localPosition;
+			go.transform._localScale = src.transform._localScale;
+			go.transform._rotation = src.transform._rotation;
+			foreach (Component c in src._components)
+				if (!(c is Transform) && !c._destroyed) map[c] = AddRaw(go, c.GetType());
+			foreach (Transform t in src.transform._children)
+			{
+				GameObject child = CloneTree(t.gameObject, map);
+				child.transform._parent = go.transform;
+				go.transform._children.Add(child.transform);
+			}
+			return go;
+		}
+
+		// the fields the engine serialises: public or [SerializeField], not [NonSerialized] (the engine's own types: all of theirs)
+		static void CopyFields(object src, object dst, Dictionary<Object, Object> map, Type stop)
+		{
+			for (Type t = src.GetType(); t != stop && t != typeof(object); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
+					if (!f.IsPublic && t.Assembly != typeof(Object).Assembly && !f.IsDefined(typeof(SerializeField), false)) continue;
+					object v;
+					if (CopyValue(f.GetValue(src), map, out v)) f.SetValue(dst, v);
+				}
+		}
+
+		static bool CopyValue(object v, Dictionary<Object, Object> map, out object result)
+		{
+			result = v;
+			if (v == null || v is string || v.GetType().IsValueType) return true;
+			Object o = v as Object;
+			if ((object)o != null)
+			{
+				Object copy;
+				if (map.TryGetValue(o, out copy)) result = copy;
+				return true;
+			}
+			Type t = v.GetType();
+			if (t.IsArray)
+			{
+				Array a = (Array)v, n = Array.CreateInstance(t.GetElementType(), a.Length);
+				for (int i = 0; i < a.Length; i++)
+				{
+					object e;
+					if (!CopyValue(a.GetValue(i), map, out e)) return false;
+					n.SetValue(e, i);
+				}
+				result = n;
+				return true;
+			}
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+			{
+				IList n = (IList)Activator.CreateInstance(t);
+				foreach (object item in (IList)v)
+				{
+					object e;
+					if (!CopyValue(item, map, out e)) return false;
+					n.Add(e);
+				}
+				result = n;
+				return true;
+			}
+			if (t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly && !typeof(Delegate).IsAssignableFrom(t))
+			{
+				object n = RuntimeHelpers.GetUninitializedObject(t);
+				ConstructorInfo ctor = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+				if (ctor != null) ctor.Invoke(n, null);
+				CopyFields(v, n, map, typeof(object));
+				result = n;
+				return true;
+			}
+			return false;
+		}
+
+		// ---- coroutines ----
+		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
+		{
+			if (!mb.gameObject.activeInHierarchy)
+			{
+				Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
+				return null;
+			}
+			Coroutine co = new Coroutine { _owner = mb };
+			co._stack.Push(routine);
+			_coroutines.Add(co);
+			Advance(co);
+			return co;
+		}
+
+		// runs the coroutine to its next yield; a yielded IEnumerator runs nested
+		static void Advance(Coroutine co)
+		{
+			while (true)
+			{
+				IEnumerator top = co._stack.Peek();
+				bool more;
+				try { more = top.MoveNext(); }
+				catch (Exception e) { LogException(e); Finish(co); return; }
+				if (!more)
+				{
+					co._stack.Pop();
+					if (co._stack.Count == 0) { Finish(co); return; }
+					continue;
+				}
+				object current = top.Current;
+				if (current is IEnumerator) { co._stack.Push((IEnumerator)current); continue; }
+				co._wait = current;
+				co._frame = Frame;
+				if (current is WaitForSeconds) co._until = Time.time + ((WaitForSeconds)current)._seconds;
+				return;
+			}
+		}
+
+		static bool Ready(Coroutine co)
+		{
+			if (Frame <= co._frame) return false;
+			if (co._wait is WaitForSeconds) return Time.time >= co._until;
+			if (co._wait is Coroutine) return ((Coroutine)co._wait)._done;
+			if (co._wait is WWW) return ((WWW)co._wait).isDone;
+			return true;
+		}
+
+		static void Finish(Coroutine co)
+		{
+			co._done = true;
+			_coroutines.Remove(co);
+		}
+
+		static void StopCoroutines(MonoBehaviour mb)
+		{
+			foreach (Coroutine co in _coroutines.ToArray()) if (co._owner == mb) Finish(co);
+		}
+
+		// ---- the frame ----
+		internal static void Step(float seconds)
+		{
+			Frame++;
+			Time.Advance(seconds);
+			Input.NextFrame();
+			GUI.NextFrame();
+			foreach (MonoBehaviour mb in _behaviours.ToArray())
+				if (mb._running && !mb._started && !mb._destroyed)
+				{
+					mb._started = true;
+					IEnumerator e = Call(mb, "Start") as IEnumerator;
+					if (e != null) StartCoroutine(mb, e);
+				}
+			Each("Update");
+			foreach (Coroutine co in _coroutines.ToArray())
+			{
+				if (co._done) continue;
+				if (co._owner._destroyed || !co._owner.gameObject.activeInHierarchy) Finish(co);
+				else if (Ready(co)) Advance(co);
+			}
+			Each("LateUpdate");
+			GUI.Begin();
+			Each("OnGUI");
+			GUI.End();
+			FlushDestroys();
+			if (PendingLevel != null)
+			{
+				string level = PendingLevel;
+				PendingLevel = null;
+				LoadLevel(level);
+			}
+		}
+
+		static void Each(string message)
+		{
+			foreach (MonoBehaviour mb in _behaviours.ToArray())
+				if (mb._running && mb._started && !mb._destroyed) Call(mb, message);
+		}
+
+		// ---- scenes ----
+		internal static bool KnownLevel(string name)
+		{
+			if (name != null && Scenes.ContainsKey(name)) return true;
+			Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
+			return false;
+		}
+
+		internal static void LoadLevel(string name)
+		{
+			if (!KnownLevel(name)) return;
+			string old = Application.loadedLevelName;
+			foreach (GameObject go in Objects.ToArray())
+				if (go.transform.parent == null && !go._keep && !go._prefab) DestroyNow(go);
+			if (old != "") SceneManagement.SceneManager.Unloaded(old);
+			Application.loadedLevelName = name;
+			Time.timeSinceLevelLoad = 0f;
+			Loading = true;
+			try { Scenes[name](); }
+			finally { Loading = false; }
+			foreach (GameObject go in Objects.ToArray())
+				if (go.transform.parent == null && !go._destroyed) Sync(go);
+			FlushDestroys();
+			SceneManagement.SceneManager.Loaded(name);
+		}
+
+		internal static void Reset()
+		{
+			Loading = false;
+			foreach (GameObject go in Objects.ToArray())
+				if (go.transform.parent == null) DestroyNow(go);
+			Objects.Clear();
+			_behaviours.Clear();
+			_coroutines.Clear();
+			_pendingDestroys.Clear();
+			Scenes.Clear();
+			PendingLevel = null;
+			Frame = 0;
+		}
+	}
+}
