@@ -83,6 +83,7 @@ namespace UnityEngine
 			return _colors.TryGetValue(propertyName, out c) ? c : default(Color);
 		}
 		public void SetColor(string propertyName, Color color) { _colors[propertyName] = color; }
+		internal IDictionary<string, Color> Colors { get { return _colors; } }
 	}
 
 	public class Renderer : Component

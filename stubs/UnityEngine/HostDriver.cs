@@ -47,6 +47,12 @@ namespace UnityEngine
 			return go;
 		}
 
+		// the PlayerPrefs as they stand, for the host to print
+		public static IDictionary<string, object> Prefs { get { return PlayerPrefs.All; } }
+
+		// the colours a material holds, by property name
+		public static IDictionary<string, Color> Colors(Material material) { return material.Colors; }
+
 		// whether a script called Application.Quit
 		public static bool QuitRequested { get { return Application._quit; } }
 

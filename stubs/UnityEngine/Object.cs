@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (not the real engine): Object, GameObject, Component, Behaviour, Transform and the attributes.
 using System;
+using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -127,6 +128,7 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public T[] GetComponents<T>() { return _components.OfType<T>().ToArray(); }
 		public T[] GetComponentsInChildren<T>()
 		{
 			List<T> list = new List<T>();

@@ -16,7 +16,7 @@ public static class EtceteraAndroid
     public static void showProgressDialog(string title, string message)
     {
         _progressShown = true;
-        Console.WriteLine("[Etcetera] progress dialog: " + title + " " + message);
+        Console.WriteLine("[Etcetera] progress dialog: " + (string.IsNullOrEmpty(title) ? message : title + " - " + message));
     }
 
     public static void hideProgressDialog()
