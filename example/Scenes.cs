@@ -7,6 +7,8 @@ public static partial class Scenes
 {
     public static void RegisterAll()
     {
+        Register001();
+        RegisterHighscore();
     }
 
     /// <summary>A new object with those components, under parent when one is given, at a position.</summary>
