@@ -7,8 +7,12 @@ public static partial class Scenes
 {
     public static void RegisterAll()
     {
+        RegisterMenu();
         Register001();
         RegisterHighscore();
+        RegisterDemo();
+        RegisterLevel();
+        RegisterUpgrade();
     }
 
     /// <summary>A new object with those components, under parent when one is given, at a position.</summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -85,6 +86,17 @@ public static class Show
                 foreach (KeyValuePair<string, Color> color in HostDriver.Colors(((Renderer)c).sharedMaterial))
                 {
                     sb.Append(' ').Append(color.Key).Append('=').Append(color.Value);
+                }
+            }
+            else if (c is AchievementsLeaderBoards)
+            {
+                // the running totals (and the hits waiting to be sent) that are not zero
+                foreach (FieldInfo total in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                {
+                    if ((double)total.GetValue(c) != 0)
+                    {
+                        sb.Append(' ').Append(total.Name).Append('=').Append(total.GetValue(c));
+                    }
                 }
             }
             else if (c is Behaviour && !((Behaviour)c).enabled)

@@ -13,6 +13,8 @@ namespace UnityEngine
 		readonly Task _task;
 		byte[] _bytes = new byte[0];
 		string _error;
+		readonly float _start = Time.time;
+		readonly System.Diagnostics.Stopwatch _clock = System.Diagnostics.Stopwatch.StartNew();
 
 		public WWW(string url)
 		{
@@ -33,7 +35,8 @@ namespace UnityEngine
 			});
 		}
 
-		public bool isDone { get { return _task.IsCompleted; } }
+		// The host's frames take no real time: a request in flight gets as much real time as game time has passed since it began.
+		public bool isDone { get { _task.Wait(TimeSpan.FromSeconds(Math.Max(0, Time.time - _start - _clock.Elapsed.TotalSeconds))); return _task.IsCompleted; } }
 		public string error { get { return isDone ? _error : null; } }
 		public byte[] bytes { get { return isDone ? _bytes : new byte[0]; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }

@@ -1,0 +1,51 @@
+using UnityEngine;
+
+// The teddy and demo scenes: the achievements counter, and the demo GUI with its lines and bars.
+public static partial class Scenes
+{
+    static void RegisterDemo()
+    {
+        HostDriver.RegisterScene("teddy", Teddy);
+        HostDriver.RegisterScene("demo", Demo);
+    }
+
+    // GameCenter_handler is not in the scene: it comes through AchievementsLeaderBoards' Instance
+    static void Teddy()
+    {
+        Make("AchievementsLeaderBoards", null, typeof(AchievementsLeaderBoards));
+    }
+
+    static void Demo()
+    {
+        string[] names = { "smallExplosion", "bigExplosion", "fireball" };
+        demoGUI gui = Make("demoGUI", null, typeof(demoGUI)).GetComponent<demoGUI>();
+        gui.explosions = new GameObject[names.Length];
+        for (int i = 0; i < names.Length; i++)
+        {
+            gui.explosions[i] = HostDriver.Prefab(Make(names[i], null, typeof(DieAfterTime)));
+            gui.explosions[i].GetComponent<DieAfterTime>()._time = 1;
+        }
+
+        Draw90ConnectionBehaviour connection = Make("connection", null, typeof(Draw90ConnectionBehaviour)).GetComponent<Draw90ConnectionBehaviour>();
+        connection._lineMaterial = new Material();
+        connection._to = Make("connectionTo", null);
+        connection._to.transform.position = new Vector3(100, 50, 0);
+
+        Draw90ConnectionsBehaviour connections = Make("connections", null, typeof(Draw90ConnectionsBehaviour)).GetComponent<Draw90ConnectionsBehaviour>();
+        connections._lineMaterial = new Material();
+        connections._froms = new GameObject[2];
+        connections._tos = new GameObject[2];
+        for (int i = 0; i < 2; i++)
+        {
+            connections._froms[i] = Make("from" + (i + 1), connections.gameObject);
+            connections._froms[i].transform.position = new Vector3(0, 100 * i, 0);
+            connections._tos[i] = Make("to" + (i + 1), connections.gameObject);
+            connections._tos[i].transform.position = new Vector3(200, 100 * i + 40, 0);
+        }
+
+        HealthBarBehaviour minionBar = Tinted(Make("minionBar", null, typeof(Renderer), typeof(HealthBarBehaviour)), "_Color").GetComponent<HealthBarBehaviour>();
+        minionBar._minionHealthBar = true;
+        minionBar._useFading = true;
+        Make("progressBar", null, typeof(ProgressBarBehaviour));
+    }
+}
