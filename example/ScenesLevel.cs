@@ -3,7 +3,7 @@ using UnityEngine;
 // The level and its results: `testscene` (LevelLoader on `loader` with `bunker`, `spell1`-`spell3` and `levelMusic`;
 // PlayerSettingsBehaviour on `player` with its bars, texts, buttons and the `buyMenu`; `sounds`; the HUD icons
 // `hudGrenade`, `hudGas`, `hudTazer`; `progress`) and `StatisticsScene` (StatisticsLoaderBehaviour on `stats`).
-// Both hold `slotManager` (PlayerSettingsManagerBehaviour), where UpgradeHelper finds the slot.
+// Both hold `settings` (PlayerSettingsManagerBehaviour), where UpgradeHelper finds the slot.
 public static partial class Scenes
 {
     static void RegisterLevel()
@@ -14,7 +14,7 @@ public static partial class Scenes
 
     static void Level()
     {
-        Make("slotManager", null, typeof(PlayerSettingsManagerBehaviour));
+        Make("settings", null, typeof(PlayerSettingsManagerBehaviour));
 
         LevelLoader loader = Make("loader", null, typeof(LevelLoader)).GetComponent<LevelLoader>();
         loader._car = Make("bunker", loader.gameObject, typeof(PackedSprite), typeof(BunkerBehaviour), typeof(WallBehaviour));
@@ -79,7 +79,7 @@ public static partial class Scenes
 
     static void Statistics()
     {
-        Make("slotManager", null, typeof(PlayerSettingsManagerBehaviour));
+        Make("settings", null, typeof(PlayerSettingsManagerBehaviour));
 
         StatisticsLoaderBehaviour stats = Make("stats", null, typeof(StatisticsLoaderBehaviour)).GetComponent<StatisticsLoaderBehaviour>();
         GameObject results = Make("results", stats.gameObject);

@@ -7,7 +7,8 @@ using UnityEngine;
 // `iconWeapon`, ...), `dark`, the item overlays (`weapon0`-`weapon3`, `grenade0`-`1`, `poison0`-`1`, `tazer0`-`1`)
 // and `propertyOverlay` holding `upgradeButton` with its cost texts, sprites, `notEnough` and `value`;
 // `weaponInfo`, `story`, `chartboost` (`video`, `videoBG`, `thanks`), `toLevelmap`. buyCreditsScene: `buy0`-`buy2`
-// and `chartboost`. Both read the slot of SceneChangeParameters "playerSlot" (slot 0 without it).
+// and `chartboost`. Both hold `settings` (PlayerSettingsManagerBehaviour) and use the slot that
+// SceneChangeParameters "playerSlot" names (slot 0 without it).
 public static partial class Scenes
 {
     static void RegisterUpgrade()
@@ -18,7 +19,7 @@ public static partial class Scenes
 
     static void Upgrade()
     {
-        Make("slots", null, typeof(PlayerSettingsManagerBehaviour));
+        Make("settings", null, typeof(PlayerSettingsManagerBehaviour));
         Make("menu", null, typeof(MenuManagerBehaviour));
         MainMenuStoryManager story = Make("story", null, typeof(MainMenuStoryManager)).GetComponent<MainMenuStoryManager>();
         GameObject unlockEffect = HostDriver.Prefab(Make("unlockEffect", null, typeof(DieAfterTime)));
@@ -34,9 +35,9 @@ public static partial class Scenes
         {
             string type = properties[i]._propertyType.ToString();
             GameObject button = Make(type.Substring(type.IndexOf('_') + 1).ToLower(), upgrade.gameObject, typeof(UIStateToggleBtn), typeof(UpgradePropertyBehaviour));
-            button.transform.position = new Vector3(40 * (i % 7), -40 * (i / 7), 0);
             UpgradeText("info", button);
             UpgradeText("control_text", button);
+            button.transform.position = new Vector3(40 * (i % 7), -40 * (i / 7), 0);
             UpgradePropertyBehaviour property = button.GetComponent<UpgradePropertyBehaviour>();
             property._unlockEffect = unlockEffect;
             property._upgradeEffect = upgradeEffect;
@@ -82,7 +83,7 @@ public static partial class Scenes
 
     static void BuyCredits()
     {
-        Make("slots", null, typeof(PlayerSettingsManagerBehaviour));
+        Make("settings", null, typeof(PlayerSettingsManagerBehaviour));
         BoxCollider[] colliders = new BoxCollider[3];
         for (int i = 0; i < 3; i++)
         {

@@ -409,6 +409,7 @@ namespace UnityEngine
 		{
 			Frame++;
 			Time.Advance(seconds);
+			WWW.Settle(seconds);
 			Input.NextFrame();
 			GUI.NextFrame();
 			foreach (MonoBehaviour mb in _behaviours.ToArray())

@@ -13,8 +13,9 @@ namespace UnityEngine
 		readonly Task _task;
 		byte[] _bytes = new byte[0];
 		string _error;
-		readonly float _start = Time.time;
+		static readonly System.Collections.Generic.List<WWW> _inFlight = new System.Collections.Generic.List<WWW>();
 		readonly System.Diagnostics.Stopwatch _clock = System.Diagnostics.Stopwatch.StartNew();
+		float _frames;
 
 		public WWW(string url)
 		{
@@ -33,10 +34,20 @@ namespace UnityEngine
 					_error = e.InnerException != null ? e.InnerException.Message : e.Message;
 				}
 			});
+			_inFlight.Add(this);
 		}
 
-		// The host's frames take no real time: a request in flight gets as much real time as game time has passed since it began.
-		public bool isDone { get { _task.Wait(TimeSpan.FromSeconds(Math.Max(0, Time.time - _start - _clock.Elapsed.TotalSeconds))); return _task.IsCompleted; } }
+		// Each frame: the host's frames take no real time, so a request in flight gets as much real time as its frames lasted.
+		internal static void Settle(float seconds)
+		{
+			foreach (WWW w in _inFlight.ToArray())
+			{
+				w._frames += seconds;
+				if (w._task.Wait(TimeSpan.FromSeconds(Math.Max(0, w._frames - w._clock.Elapsed.TotalSeconds)))) _inFlight.Remove(w);
+			}
+		}
+
+		public bool isDone { get { return _task.IsCompleted; } }
 		public string error { get { return isDone ? _error : null; } }
 		public byte[] bytes { get { return isDone ? _bytes : new byte[0]; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }

@@ -1,0 +1,176 @@
+using System.Reflection;
+using Facebook.Unity;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The jobs of MainMenuScene and levelmap, run by the host's commands, and the slot rules they rest on.</summary>
+public class MenuTests : HostTest
+{
+    public MenuTests()
+    {
+        // The SDK's static state outlives the engine reset: no login and no alert handlers of earlier tests.
+        FB.LogOut();
+        foreach (string e in new[] { "alertButtonClickedEvent", "alertCancelledEvent" })
+        {
+            typeof(EtceteraAndroidManager).GetField(e, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
+    }
+
+    private static void SaveSlotJson(int slot, int level)
+    {
+        PlayerPrefs.SetString("PLAYERSLOT_" + slot, "{\"_level\":" + level + ",\"_coins\":340,\"_gas\":25,\"_retries\":3}");
+    }
+
+    private static bool Active(string name)
+    {
+        return Find(name).activeInHierarchy;
+    }
+
+    [Fact]
+    public void SlotsPageShowsCardsAndDeleteAsksFirst()
+    {
+        SaveSlotJson(1, 12);
+        SaveSlotJson(2, 85);
+        Run("load MainMenuScene", "frames 1", "alert No", "send slots FadeIn", "frames 20");
+        Assert.Equal(1f, Get<SpriteText>("stage1").Color.a);
+        Assert.True(Active("newGame0") && !Active("continue0") && !Active("hardcore0"));
+        Assert.True(Active("continue1") && !Active("hardcore1"));
+        Assert.Equal("12 340 25 3", string.Join(" ", Get<SpriteText>("stage1").Text, Get<SpriteText>("coins1").Text, Get<SpriteText>("gas1").Text, Get<SpriteText>("retries1").Text));
+        Assert.True(Active("hardcore2"));
+
+        Run("send slot1 DeleteSlot", "alert No", "send slot2 DeleteSlot", "alert Yes");
+        Assert.Contains("[Etcetera] alert: Warning - Are you sure you want to delete this Settings? [No] [Yes]", Output);
+        Assert.True(Active("continue1"));
+        Assert.True(Active("newGame2") && !Active("continue2") && !Active("hardcore2"));
+        Assert.Contains("\"_level\":0", PlayerPrefs.GetString("PLAYERSLOT_2"));
+    }
+
+    [Fact]
+    public void StartingFromCardScalesTitleShowsLoadingAndLoadsUpgradeSceneForTheSlot()
+    {
+        Run("load MainMenuScene", "frames 1", "alert No", "send slots FadeIn", "frames 20", "send start1 OnPressed", "frames 20");
+        Assert.Equal(0f, Find("title").transform.localScale.x);
+        Assert.Contains("[Etcetera] progress dialog: Loading...", Output);
+        Assert.Equal("MainMenuScene", Application.loadedLevelName);
+        Run("frames 15");
+        Assert.Equal("UpgradeScene", Application.loadedLevelName);
+        Assert.Equal("1", SceneChangeParameters._parameters["playerSlot"]);
+        Assert.Equal("MainMenuScene", SceneChangeParameters._parameters["fromScene"]);
+    }
+
+    [Fact]
+    public void AdsShowWhatIsLoadedAndTheSkippableVideoIsLogged()
+    {
+        Run("load MainMenuScene", "frames 1", "alert No");
+        Assert.Contains("[StartApp] interstitial shown", Output);
+        Run("send appodeal showSkippableVideo");
+        Assert.Contains("[Appodeal] shown SKIPPABLE_VIDEO", Output);
+        Assert.Contains("[Facebook] app event SkippableVideoShown", Output);
+        Run("send appodeal showInterstitialOrVideo");
+        Assert.Contains("[Appodeal] shown INTERSTITIAL", Output);
+        Run("send appodeal showInterstitial");
+        Assert.Contains("[Appodeal] nothing loaded to show for INTERSTITIAL", Output);
+    }
+
+    [Fact]
+    public void LevelmapStartSavesSelectionsAtIndexZeroAndEscapeQuits()
+    {
+        PlayerPrefs.SetInt("_selectedLevel0", 7);
+        Run("load levelmap", "frames 1", "send select OnStart", "frames 1");
+        Assert.Equal("testscene", Application.loadedLevelName);
+        Assert.Equal(7, PlayerPrefs.GetInt("_selectedLevel0"));
+        Assert.True(PlayerPrefs.HasKey("_selectedSpecialPower0"));
+        Run("load levelmap", "key Escape", "frames 1");
+        Assert.True(HostDriver.QuitRequested);
+    }
+
+    [Fact]
+    public void FacebookSignsInSharesForCoinsAndSignsOut()
+    {
+        Run("load MainMenuScene", "frames 1", "alert No", "send facebook FBSignin", "send facebook ShareApp", "send facebook FBSignout");
+        Assert.Contains("[Log] Json decode Count 2", Output);
+        Assert.Contains("[Facebook] app event FacebookLogin", Output);
+        Assert.Contains("[Facebook] app event FBShare", Output);
+        Assert.Contains("[Facebook] logged out", Output);
+        Assert.Contains("\"_coins\":25,", PlayerPrefs.GetString("PLAYERSLOT_0"));
+    }
+
+    [Fact]
+    public void PlayGamesPromptSignsInThenShowsAchievementsAndLeaderboards()
+    {
+        Run("load MainMenuScene", "frames 1", "alert Yes", "send achievements ShowAchievements", "send leaderboards ShowLeaderboards", "offline", "send leaderboards ShowLeaderboards");
+        Assert.Contains("[Etcetera] alert: Google Play Game Services", Output);
+        Assert.True(GPGS_Handler.Instance.isSignedIn);
+        Assert.Equal(1, PlayerPrefs.GetInt("LoggedInGPG"));
+        Assert.Contains("[GPG] achievements UI", Output);
+        Assert.Contains("[GPG] leaderboards UI", Output);
+        Assert.Contains("[Etcetera] toast: You need to be online", Output);
+    }
+
+    [Fact]
+    public void WelcomeBackReviewPromptAndShrinkingText()
+    {
+        Run("load MainMenuScene", "frames 1", "alert No");
+        Assert.Contains("[Log] minutes since last:", Output);
+        Assert.Equal(System.DateTime.Today.ToShortDateString(), PlayerPrefs.GetString(WelcomeBack._WELCOMEBACKLASTLOGIN));
+        Assert.Contains("[Etcetera] review prompt: Please review - Do you want to rate this game?", Output);
+        float start = Find("disableAds").transform.localScale.x;
+        Run("frames 40");
+        Assert.Equal("Disable Ads", Get<SpriteText>("disableAds").Text);
+        Assert.True(start > 2f);
+        Assert.InRange(Find("disableAds").transform.localScale.x, 0.9f, 1f);
+    }
+
+    // ---- the rules the jobs rest on ----
+
+    [Theory]
+    [InlineData(0, true)]
+    [InlineData(1, false)]
+    public void StartAdShowsOnlyWithoutPurchase(int purchased, bool shown)
+    {
+        PlayerPrefs.SetInt("PURCHASE_DONE", purchased);
+        Run("load MainMenuScene", "frames 1", "alert No");
+        Assert.Equal(shown, Output.Contains("[StartApp] interstitial shown"));
+    }
+
+    [Fact]
+    public void TutorialsShowOnTheFirstMenuVisitOnly()
+    {
+        Run("load MainMenuScene", "frames 1", "alert No", "send slots FadeIn", "frames 20");
+        Assert.True(Active("tutorialSlots"));
+        Run("load MainMenuScene", "frames 1", "alert No", "send slots FadeIn", "frames 20");
+        Assert.False(Active("tutorialSlots"));
+    }
+
+    [Theory]
+    [InlineData(79, false)]
+    [InlineData(80, true)]
+    public void HardcoreMarkerFromTheLastLevelOn(int level, bool hardcore)
+    {
+        SaveSlotJson(0, level);
+        Run("load MainMenuScene", "frames 1", "alert No", "send slots FadeIn", "frames 20");
+        Assert.Equal(hardcore, Active("hardcore0"));
+    }
+
+    [Fact]
+    public void SlotIsSavedLoadedAndDeletedThroughPlayerPrefs()
+    {
+        Run("load MainMenuScene");
+        PlayerSettingsManagerBehaviour manager = Get<PlayerSettingsManagerBehaviour>("settings");
+        Assert.Equal(0, manager.GetSlot(1)._level);
+        Assert.False(PlayerPrefs.HasKey("PLAYERSLOT_1"));
+        manager.GetSlot(1)._level = 5;
+        manager.GetSlot(1)._coins = 70;
+        manager.GetSlot(1)._upgradeSettings._upgradableProperties[2].Value = 3;
+        manager.SaveSlot(1);
+
+        Run("load MainMenuScene");
+        PlayerSlotSettings loaded = Get<PlayerSettingsManagerBehaviour>("settings").GetSlot(1);
+        Assert.Equal(new[] { 1, 5, 70, 3 }, new[] { loaded._slotNr, loaded._level, loaded._coins, loaded._upgradeSettings._upgradableProperties[2].Value });
+
+        Get<PlayerSettingsManagerBehaviour>("settings").DeleteSlot(1);
+        Assert.Equal(0, Get<PlayerSettingsManagerBehaviour>("settings").GetSlot(1)._coins);
+        Run("load MainMenuScene");
+        Assert.Equal(0, Get<PlayerSettingsManagerBehaviour>("settings").GetSlot(1)._level);
+    }
+}

@@ -1,0 +1,85 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// The game's server jobs (issue 5) against the server stand-in, started on a free loopback port for each test.
+public class ServerTests : HostTest, IDisposable
+{
+    private readonly GameServer _server = new GameServer();
+
+    public ServerTests()
+    {
+        Environment.SetEnvironmentVariable("WWW_REDIRECT", "127.0.0.1:" + _server.Start(0));
+        HighscoreBehaviour._action = 0;
+        HighscoreBehaviour._nameToAdd = string.Empty;
+        HighscoreBehaviour._scoreToAdd = string.Empty;
+    }
+
+    public new void Dispose()
+    {
+        _server.Stop();
+        base.Dispose();
+    }
+
+    private string Text(string name)
+    {
+        return Get<SpriteText>(name).Text;
+    }
+
+    [Fact]
+    public void PostedScoreIsAcceptedSavedLocallyAndListed()
+    {
+        Run("score Bob 900", "frames 30", "score Ann 500", "frames 30");
+        Assert.Contains("addscore.php?name=Ann&score=500&hash=c22b61cd4a963419ff5781e810ceba8e -> 200 score added", Output);
+        Assert.Equal("[{\"_name\":\"Bob\",\"_points\":900},{\"_name\":\"Ann\",\"_points\":500}]", PlayerPrefs.GetString("default"));
+        Assert.Equal("Ann", Text("name2"));
+        Run("send Highscore OnAllTime");
+        Assert.Equal(new[] { "1.", "Bob", "900", "2.", "Ann", "500", "-" }, new[] { Text("place1"), Text("name1"), Text("score1"), Text("place2"), Text("name2"), Text("score2"), Text("place3") });
+        Assert.True(Find("bestMatch").activeSelf);
+    }
+
+    [Fact]
+    public void MatchViewShowsTheRanksAroundThePostedEntryAndMarksIt()
+    {
+        foreach (int points in new[] { 900, 800, 700, 600, 500 })
+        {
+            Run("score P" + points + " " + points, "frames 30");
+        }
+        Run("score Ann 550", "frames 30", "send Highscore OnWeekly");
+        Assert.Equal(new[] { "2.", "3.", "4.", "5.", "6." }, new[] { Text("place1"), Text("place2"), Text("place3"), Text("place4"), Text("place5") });
+        Assert.Equal("Ann", Text("name4"));
+        Assert.Equal(Color.yellow, Get<SpriteText>("name4").Color);
+        Assert.Equal(Color.white, Get<SpriteText>("name3").Color);
+        Run("send Highscore OnToggleBestMatch");
+        Assert.Equal(new[] { "1.", "P900", "Best" }, new[] { Text("place1"), Text("name1"), Text("bestMatchText") });
+    }
+
+    [Fact]
+    public void ServerDownShowsTheErrorAndStillTheLocalList()
+    {
+        _server.Stop();
+        Run("score Ann 500", "frames 30", "send Highscore OnAllTime", "frames 1");
+        Assert.Contains("Error loading scores", HostDriver.Labels);
+        Assert.Equal(string.Empty, Text("name1"));
+        Run("send Highscore OnLocal");
+        Assert.Equal("Ann", Text("name1"));
+        Run("key Escape", "frames 1");
+        Assert.Equal("mainMenuScene", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void PurchaseIsLoggedWithItsHash()
+    {
+        LogBuyManager.LogEvent("GPA.1", "com.dino", "coins_100", "1700000000", "sig");
+        Run("frames 30");
+        Assert.Equal("coins_100", Assert.Single(_server.Payments)["productId"]);
+        Assert.Contains("[Log] Logging done", Output);
+    }
+
+    [Fact]
+    public void LevelEventReachesTheServer()
+    {
+        Run("load testscene", "frames 5", "send player GameWon", "frames 30");
+        Assert.Contains(_server.Events, e => e.StartsWith("/dinodefender/logEvents.php?game=DinoDefender&level=info&action=Game+Won"));
+    }
+}
