@@ -79,7 +79,7 @@ public static class Show
             else if (c is AudioSource)
             {
                 AudioSource audio = (AudioSource)c;
-                sb.Append(" volume=").Append(audio.volume.ToString("F2")).Append(audio.isPlaying ? " playing" : " stopped");
+                sb.Append(" clip=").Append(audio.clip != null ? audio.clip.name : "none").Append(" volume=").Append(audio.volume.ToString("F2")).Append(audio.isPlaying ? " playing" : " stopped");
             }
             else if (c is Renderer && ((Renderer)c).sharedMaterial != null)
             {

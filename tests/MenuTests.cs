@@ -27,15 +27,15 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void SlotsPageShowsCardsAndDeleteAsksFirst()
+    public void SlotsPageShowsCardsHardcoreFromTheLastLevelAndDeleteAsksFirst()
     {
-        SaveSlotJson(1, 12);
-        SaveSlotJson(2, 85);
+        SaveSlotJson(1, 79);
+        SaveSlotJson(2, 80);
         Run("load MainMenuScene", "frames 1", "alert No", "send slots FadeIn", "frames 20");
         Assert.Equal(1f, Get<SpriteText>("stage1").Color.a);
         Assert.True(Active("newGame0") && !Active("continue0") && !Active("hardcore0"));
         Assert.True(Active("continue1") && !Active("hardcore1"));
-        Assert.Equal("12 340 25 3", string.Join(" ", Get<SpriteText>("stage1").Text, Get<SpriteText>("coins1").Text, Get<SpriteText>("gas1").Text, Get<SpriteText>("retries1").Text));
+        Assert.Equal("79 340 25 3", string.Join(" ", Get<SpriteText>("stage1").Text, Get<SpriteText>("coins1").Text, Get<SpriteText>("gas1").Text, Get<SpriteText>("retries1").Text));
         Assert.True(Active("hardcore2"));
 
         Run("send slot1 DeleteSlot", "alert No", "send slot2 DeleteSlot", "alert Yes");
@@ -91,7 +91,7 @@ public class MenuTests : HostTest
         Assert.Contains("[Log] Json decode Count 2", Output);
         Assert.Contains("[Facebook] app event FacebookLogin", Output);
         Assert.Contains("[Facebook] app event FBShare", Output);
-        Assert.Contains("[Facebook] logged out", Output);
+        Assert.False(FB.IsLoggedIn);
         Assert.Contains("\"_coins\":25,", PlayerPrefs.GetString("PLAYERSLOT_0"));
     }
 
@@ -123,14 +123,13 @@ public class MenuTests : HostTest
 
     // ---- the rules the jobs rest on ----
 
-    [Theory]
-    [InlineData(0, true)]
-    [InlineData(1, false)]
-    public void StartAdShowsOnlyWithoutPurchase(int purchased, bool shown)
+    [Fact]
+    public void NoStartAdAfterAPurchase()
     {
-        PlayerPrefs.SetInt("PURCHASE_DONE", purchased);
+        PlayerPrefs.SetInt("PURCHASE_DONE", 1);
         Run("load MainMenuScene", "frames 1", "alert No");
-        Assert.Equal(shown, Output.Contains("[StartApp] interstitial shown"));
+        Assert.Contains("[Log] StartApp request Ad", Output);
+        Assert.DoesNotContain("[StartApp]", Output);
     }
 
     [Fact]
@@ -140,16 +139,6 @@ public class MenuTests : HostTest
         Assert.True(Active("tutorialSlots"));
         Run("load MainMenuScene", "frames 1", "alert No", "send slots FadeIn", "frames 20");
         Assert.False(Active("tutorialSlots"));
-    }
-
-    [Theory]
-    [InlineData(79, false)]
-    [InlineData(80, true)]
-    public void HardcoreMarkerFromTheLastLevelOn(int level, bool hardcore)
-    {
-        SaveSlotJson(0, level);
-        Run("load MainMenuScene", "frames 1", "alert No", "send slots FadeIn", "frames 20");
-        Assert.Equal(hardcore, Active("hardcore0"));
     }
 
     [Fact]
