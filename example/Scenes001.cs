@@ -17,14 +17,7 @@ public static partial class Scenes
         GameObject play = Make("playButton", menu, typeof(UIButton));
         Make("playText", play, typeof(SpriteText)).GetComponent<SpriteText>().Text = "Play";
 
-        VolumeControllerBehaviour volume = Make("volume", null, typeof(VolumeControllerBehaviour)).GetComponent<VolumeControllerBehaviour>();
-        volume._musicToggle = Make("musicToggle", volume.gameObject, typeof(UIStateToggleBtn)).GetComponent<UIStateToggleBtn>();
-        volume._soundToggle = Make("soundToggle", volume.gameObject, typeof(UIStateToggleBtn)).GetComponent<UIStateToggleBtn>();
-        GameObject music = Make("music", null, typeof(AudioControllerClass));
-        music.GetComponent<AudioSource>().clip = AudioClip.Create("menuMusic", 44100 * 60, 2, 44100, false);
-        music.GetComponent<AudioSource>().loop = true;
-        volume._menuMusic = music.GetComponent<AudioControllerClass>();
-        volume._menuMusic._maxVolume = 1;
+        Volume();
 
         Make("consoleLogger", null, typeof(DebugConsoleLogger));
         Make("ingameLogger", null, typeof(IngameConsoleLogger));

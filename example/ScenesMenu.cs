@@ -48,14 +48,7 @@ public static partial class Scenes
         Make("leaderboards", null, typeof(UIButton), typeof(StartSceneBehaviour));
         MenuText("title", null, "Dino Bunker Defense").gameObject.AddComponent<ScaleAxisToZeroBehaviour>();
 
-        VolumeControllerBehaviour volume = Make("volume", null, typeof(VolumeControllerBehaviour)).GetComponent<VolumeControllerBehaviour>();
-        volume._musicToggle = Make("musicToggle", volume.gameObject, typeof(UIStateToggleBtn)).GetComponent<UIStateToggleBtn>();
-        volume._soundToggle = Make("soundToggle", volume.gameObject, typeof(UIStateToggleBtn)).GetComponent<UIStateToggleBtn>();
-        GameObject music = Make("music", null, typeof(AudioControllerClass));
-        music.GetComponent<AudioSource>().clip = AudioClip.Create("menuMusic", 44100 * 60, 2, 44100, false);
-        music.GetComponent<AudioSource>().loop = true;
-        volume._menuMusic = music.GetComponent<AudioControllerClass>();
-        volume._menuMusic._maxVolume = 1;
+        Volume();
 
         WelcomeBack welcome = Make("welcomeBack", null, typeof(WelcomeBack)).GetComponent<WelcomeBack>();
         welcome._alertTextWelcomeback = MenuText("welcomeText", welcome.gameObject, string.Empty).gameObject.AddComponent<AlertTextBehaviour>();
