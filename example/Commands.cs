@@ -7,7 +7,7 @@ using UnityEngine;
 // The host's commands (shared/LAYOUT.md): each line is one command, as the example reads them.
 public static class Commands
 {
-    public const float FrameTime = 1f / 30f;
+    private const float FrameTime = 1f / 30f;
 
     /// <summary>Runs one command line; false once the host should stop.</summary>
     public static bool Run(string line)

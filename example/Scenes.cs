@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 // The scene builders: each does what the scene file would, creating the objects with the scripts'
@@ -26,16 +27,70 @@ public static partial class Scenes
         return go;
     }
 
-    /// <summary>The menu's volume settings: `volume` with `musicToggle` and `soundToggle`, and the looping menu `music`.</summary>
-    public static void Volume()
+    // a new object with those components and then a T; returns its T
+    static T Make<T>(string name, GameObject parent, params Type[] components) where T : Component
     {
-        VolumeControllerBehaviour volume = Make("volume", null, typeof(VolumeControllerBehaviour)).GetComponent<VolumeControllerBehaviour>();
-        volume._musicToggle = Make("musicToggle", volume.gameObject, typeof(UIStateToggleBtn)).GetComponent<UIStateToggleBtn>();
-        volume._soundToggle = Make("soundToggle", volume.gameObject, typeof(UIStateToggleBtn)).GetComponent<UIStateToggleBtn>();
-        GameObject music = Make("music", null, typeof(AudioControllerClass));
-        music.GetComponent<AudioSource>().clip = AudioClip.Create("menuMusic", 44100 * 60, 2, 44100, false);
+        return Make(name, parent, components).AddComponent<T>();
+    }
+
+    static SpriteText Text(string name, GameObject parent, string text = "")
+    {
+        SpriteText sprite = Make<SpriteText>(name, parent);
+        sprite.Text = text;
+        return sprite;
+    }
+
+    // a looping clip on an AudioControllerClass that fades in to full volume
+    static AudioControllerClass Music(string name, GameObject parent)
+    {
+        AudioControllerClass music = Make<AudioControllerClass>(name, parent);
+        music.GetComponent<AudioSource>().clip = AudioClip.Create(name, 44100, 1, 44100, false);
         music.GetComponent<AudioSource>().loop = true;
-        volume._menuMusic = music.GetComponent<AudioControllerClass>();
-        volume._menuMusic._maxVolume = 1;
+        music._maxVolume = 1;
+        return music;
+    }
+
+    // a renderer whose material has that colour, opaque white
+    static GameObject Tinted(GameObject go, string colorName)
+    {
+        go.GetComponent<Renderer>().sharedMaterial = new Material();
+        go.GetComponent<Renderer>().sharedMaterial.SetColor(colorName, Color.white);
+        return go;
+    }
+
+    // a prefab of an effect that removes itself after DieAfterTime's time
+    static GameObject Effect(string name)
+    {
+        return HostDriver.Prefab(Make(name, null, typeof(DieAfterTime)));
+    }
+
+    static StartSceneBehaviour StartScene(string name, GameObject parent, string scene)
+    {
+        StartSceneBehaviour start = Make<StartSceneBehaviour>(name, parent);
+        start._scene = scene;
+        start._parameters = new List<LevelChangeParameters>();
+        return start;
+    }
+
+    // the coin shop's buttons `buy0`-`buy2` (products 0-2); returns their colliders
+    static BoxCollider[] BuyButtons(GameObject parent)
+    {
+        BoxCollider[] colliders = new BoxCollider[3];
+        for (int i = 0; i < 3; i++)
+        {
+            BuyButtonBehaviour buy = Make<BuyButtonBehaviour>("buy" + i, parent, typeof(UIStateToggleBtn), typeof(BoxCollider));
+            buy._productId = i;
+            colliders[i] = buy.GetComponent<BoxCollider>();
+        }
+        return colliders;
+    }
+
+    // the menu's volume settings: `volume` with `musicToggle` and `soundToggle`, and the looping menu `music`
+    static void Volume()
+    {
+        VolumeControllerBehaviour volume = Make<VolumeControllerBehaviour>("volume", null);
+        volume._musicToggle = Make<UIStateToggleBtn>("musicToggle", volume.gameObject);
+        volume._soundToggle = Make<UIStateToggleBtn>("soundToggle", volume.gameObject);
+        volume._menuMusic = Music("music", null);
     }
 }

@@ -17,21 +17,15 @@ public static partial class Scenes
 
     static void Demo()
     {
-        string[] names = { "smallExplosion", "bigExplosion", "fireball" };
-        demoGUI gui = Make("demoGUI", null, typeof(demoGUI)).GetComponent<demoGUI>();
-        gui.explosions = new GameObject[names.Length];
-        for (int i = 0; i < names.Length; i++)
-        {
-            gui.explosions[i] = HostDriver.Prefab(Make(names[i], null, typeof(DieAfterTime)));
-            gui.explosions[i].GetComponent<DieAfterTime>()._time = 1;
-        }
+        demoGUI gui = Make<demoGUI>("demoGUI", null);
+        gui.explosions = new GameObject[] { Effect("smallExplosion"), Effect("bigExplosion"), Effect("fireball") };
 
-        Draw90ConnectionBehaviour connection = Make("connection", null, typeof(Draw90ConnectionBehaviour)).GetComponent<Draw90ConnectionBehaviour>();
+        Draw90ConnectionBehaviour connection = Make<Draw90ConnectionBehaviour>("connection", null);
         connection._lineMaterial = new Material();
         connection._to = Make("connectionTo", null);
         connection._to.transform.position = new Vector3(100, 50, 0);
 
-        Draw90ConnectionsBehaviour connections = Make("connections", null, typeof(Draw90ConnectionsBehaviour)).GetComponent<Draw90ConnectionsBehaviour>();
+        Draw90ConnectionsBehaviour connections = Make<Draw90ConnectionsBehaviour>("connections", null);
         connections._lineMaterial = new Material();
         connections._froms = new GameObject[2];
         connections._tos = new GameObject[2];

@@ -11,29 +11,23 @@ public static partial class Scenes
 
     static void Highscore()
     {
-        HighscoreBehaviour highscore = Make("Highscore", null, typeof(HighscoreBehaviour)).GetComponent<HighscoreBehaviour>();
-        highscore._buttonDaily = HighscoreText("daily", highscore.gameObject, "Daily");
-        highscore._buttonWeekly = HighscoreText("weekly", highscore.gameObject, "Weekly");
-        highscore._buttonEver = HighscoreText("ever", highscore.gameObject, "Ever");
-        highscore._buttonLocal = HighscoreText("local", highscore.gameObject, "Local");
-        highscore._buttonBestMatch = Make("bestMatch", highscore.gameObject, typeof(UIButton));
-        highscore._buttonMathHighscore = HighscoreText("bestMatchText", highscore._buttonBestMatch, "Match");
+        HighscoreBehaviour highscore = Make<HighscoreBehaviour>("Highscore", null);
+        GameObject go = highscore.gameObject;
+        highscore._buttonDaily = Text("daily", go);
+        highscore._buttonWeekly = Text("weekly", go);
+        highscore._buttonEver = Text("ever", go);
+        highscore._buttonLocal = Text("local", go);
+        highscore._buttonBestMatch = Make("bestMatch", go);
+        highscore._buttonMathHighscore = Text("bestMatchText", highscore._buttonBestMatch);
         highscore._textPlaces = new SpriteText[5];
         highscore._textNames = new SpriteText[5];
         highscore._textScores = new SpriteText[5];
         for (int i = 0; i < 5; i++)
         {
-            highscore._textPlaces[i] = HighscoreText("place" + (i + 1), highscore.gameObject, string.Empty);
-            highscore._textNames[i] = HighscoreText("name" + (i + 1), highscore.gameObject, string.Empty);
-            highscore._textScores[i] = HighscoreText("score" + (i + 1), highscore.gameObject, string.Empty);
+            highscore._textPlaces[i] = Text("place" + (i + 1), go);
+            highscore._textNames[i] = Text("name" + (i + 1), go);
+            highscore._textScores[i] = Text("score" + (i + 1), go);
         }
         highscore._skin = new GUISkin();
-    }
-
-    static SpriteText HighscoreText(string name, GameObject parent, string text)
-    {
-        SpriteText sprite = Make(name, parent, typeof(SpriteText)).GetComponent<SpriteText>();
-        sprite.Text = text;
-        return sprite;
     }
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 // The game's menu scenes. MainMenuScene: `settings` (slots), `menu` (scene changes), the page `slots` with the cards
@@ -19,42 +18,38 @@ public static partial class Scenes
         Make("settings", null, typeof(PlayerSettingsManagerBehaviour));
         Make("menu", null, typeof(MenuManagerBehaviour));
 
-        FadeSlotsBehaviour page = Make("slots", null, typeof(FadeSlotsBehaviour)).GetComponent<FadeSlotsBehaviour>();
+        FadeSlotsBehaviour page = Make<FadeSlotsBehaviour>("slots", null);
         page._slots = new SlotActivationBehaviour[3];
         page._elementsToActivate = new GameObject[0];
         page._elementsToActivateRecursively = new GameObject[0];
         for (int i = 0; i < 3; i++)
         {
-            SlotActivationBehaviour slot = Make("slot" + i, page.gameObject, typeof(SlotActivationBehaviour)).GetComponent<SlotActivationBehaviour>();
+            SlotActivationBehaviour slot = Make<SlotActivationBehaviour>("slot" + i, page.gameObject);
             slot._slotId = i;
             slot._newGameElements = Make("newGame" + i, slot.gameObject);
-            MenuText("newGameText" + i, slot._newGameElements, "New Game");
             slot._continueGameElements = Make("continue" + i, slot.gameObject);
-            slot._textStage = MenuText("stage" + i, slot._continueGameElements, string.Empty);
-            slot._textCoins = MenuText("coins" + i, slot._continueGameElements, string.Empty);
-            slot._textGas = MenuText("gas" + i, slot._continueGameElements, string.Empty);
-            slot._textRetries = MenuText("retries" + i, slot._continueGameElements, string.Empty);
+            slot._textStage = Text("stage" + i, slot._continueGameElements);
+            slot._textCoins = Text("coins" + i, slot._continueGameElements);
+            slot._textGas = Text("gas" + i, slot._continueGameElements);
+            slot._textRetries = Text("retries" + i, slot._continueGameElements);
             slot._hardcoreGameElements = Make("hardcore" + i, slot.gameObject);
-            MenuText("hardcoreText" + i, slot._hardcoreGameElements, "Hardcore");
-            StartSceneBehaviour start = Make("start" + i, slot.gameObject, typeof(UIButton), typeof(StartSceneBehaviour)).GetComponent<StartSceneBehaviour>();
-            start._scene = "UpgradeScene";
-            start._parameters = new List<LevelChangeParameters> { new LevelChangeParameters("playerSlot", i.ToString()) };
+            StartScene("start" + i, slot.gameObject, "UpgradeScene")._parameters.Add(new LevelChangeParameters("playerSlot", i.ToString()));
             page._slots[i] = slot;
         }
-        page._tutorialsToShow = Make("tutorials", page.gameObject, typeof(TutorialsMainMenuBehaviour)).GetComponent<TutorialsMainMenuBehaviour>();
-        page._tutorialsToShow._tutorials = new GameObject[] { MenuText("tutorialSlots", page._tutorialsToShow.gameObject, "Choose a slot to play").gameObject };
+        page._tutorialsToShow = Make<TutorialsMainMenuBehaviour>("tutorials", page.gameObject);
+        page._tutorialsToShow._tutorials = new GameObject[] { Make("tutorialSlots", page._tutorialsToShow.gameObject) };
 
-        Make("achievements", null, typeof(UIButton), typeof(StartSceneBehaviour));
-        Make("leaderboards", null, typeof(UIButton), typeof(StartSceneBehaviour));
-        MenuText("title", null, "Dino Bunker Defense").gameObject.AddComponent<ScaleAxisToZeroBehaviour>();
+        Make("achievements", null, typeof(StartSceneBehaviour));
+        Make("leaderboards", null, typeof(StartSceneBehaviour));
+        Make("title", null, typeof(ScaleAxisToZeroBehaviour));
 
         Volume();
 
-        WelcomeBack welcome = Make("welcomeBack", null, typeof(WelcomeBack)).GetComponent<WelcomeBack>();
-        welcome._alertTextWelcomeback = MenuText("welcomeText", welcome.gameObject, string.Empty).gameObject.AddComponent<AlertTextBehaviour>();
+        WelcomeBack welcome = Make<WelcomeBack>("welcomeBack", null);
+        welcome._alertTextWelcomeback = Make<AlertTextBehaviour>("welcomeText", welcome.gameObject, typeof(SpriteText));
         Make("review", null, typeof(AskForReview));
         Make("startQuitAds", null, typeof(StartQuitInterstitialManager));
-        SpriteText disableAds = MenuText("disableAds", null, "Disable Ads");
+        SpriteText disableAds = Text("disableAds", null, "Disable Ads");
         disableAds.gameObject.AddComponent<TranslateDisableads>()._text = disableAds;
         Make("GPGS_Handler", null, typeof(GPGS_Handler));
         Make("facebook", null, typeof(FaceBook_Handler));
@@ -66,15 +61,6 @@ public static partial class Scenes
     {
         Make("menu", null, typeof(MenuManagerBehaviour));
         Make("select", null, typeof(SelectBehaviour));
-        StartSceneBehaviour back = Make("back", null, typeof(UIButton), typeof(StartSceneBehaviour)).GetComponent<StartSceneBehaviour>();
-        back._scene = "UpgradeScene";
-        back._parameters = new List<LevelChangeParameters>();
-    }
-
-    static SpriteText MenuText(string name, GameObject parent, string text)
-    {
-        SpriteText sprite = Make(name, parent, typeof(SpriteText)).GetComponent<SpriteText>();
-        sprite.Text = text;
-        return sprite;
+        StartScene("back", null, "UpgradeScene");
     }
 }

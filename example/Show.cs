@@ -44,7 +44,7 @@ public static class Show
     }
 
     /// <summary>One line: name, active or not, position, scale and what its components show.</summary>
-    public static string Describe(GameObject go)
+    private static string Describe(GameObject go)
     {
         int depth = 0;
         for (Transform t = go.transform.parent; t != null; t = t.parent)

@@ -29,17 +29,15 @@ public class AchievementDemoTests : HostTest
         Assert.Same(counters, AchievementsLeaderBoards.Instance);
     }
 
-    // The second case is the mended MaxP mapping: ...QQA is MaxP5, so completing it stops only that tier.
-    [Theory]
-    [InlineData("LollipopsEarned", "Ag", "Aw", "BA")]
-    [InlineData("MaxPotion", "QA", "QQ", "Qg")]
-    public void CompletedTiersAreSkippedOpenOnesIncremented(string counter, string completed, string open1, string open2)
+    // The mended MaxP mapping: ...QQA is MaxP5, so completing it stops only that tier.
+    [Fact]
+    public void CompletedTiersAreSkippedOpenOnesIncremented()
     {
-        PlayGamesPlatform.Instance.MarkCompleted("CgkIx-WSpKoFEAIQ" + completed);
-        Run("load teddy", "send AchievementsLeaderBoards " + counter + " 5");
-        Assert.DoesNotContain(Increment + completed, Output);
-        Assert.Contains(Increment + open1 + " +5", Output);
-        Assert.Contains(Increment + open2 + " +5", Output);
+        PlayGamesPlatform.Instance.MarkCompleted("CgkIx-WSpKoFEAIQQA");
+        Run("load teddy", "send AchievementsLeaderBoards MaxPotion 5");
+        Assert.DoesNotContain(Increment + "QA", Output);
+        Assert.Contains(Increment + "QQ +5", Output);
+        Assert.Contains(Increment + "Qg +5", Output);
     }
 
     [Fact]

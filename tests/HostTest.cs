@@ -1,7 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using LitJson;
 using UnityEngine;
 using Xunit;
 
@@ -27,6 +28,11 @@ public abstract class HostTest : IDisposable
         SceneChangeParameters._parameters.Clear();
         ClearStatic(typeof(EventAggregator), "_events");
         ClearStatic(typeof(LoggerManager), "_loggers");
+        // Alert handlers of earlier tests outlive the engine reset.
+        foreach (string e in new[] { "alertButtonClickedEvent", "alertCancelledEvent" })
+        {
+            typeof(EtceteraAndroidManager).GetField(e, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
         Scenes.RegisterAll();
         Console.SetOut(_output);
     }
@@ -53,13 +59,31 @@ public abstract class HostTest : IDisposable
         return Commands.Find(name).GetComponent<T>();
     }
 
+    /// <summary>The texts of those SpriteText objects, joined by spaces.</summary>
+    protected static string Text(params string[] names)
+    {
+        return string.Join(" ", names.Select(n => Get<SpriteText>(n).Text));
+    }
+
+    /// <summary>Saves slot n with those fields (PlayerSlotSettings as JSON), as the game would have saved it.</summary>
+    protected static void SaveSlot(int n, string fields)
+    {
+        PlayerPrefs.SetString("PLAYERSLOT_" + n, "{" + fields + "}");
+    }
+
+    /// <summary>Slot n as saved in PlayerPrefs.</summary>
+    protected static PlayerSlotSettings Saved(int n)
+    {
+        return JsonMapper.ToObject<PlayerSlotSettings>(PlayerPrefs.GetString("PLAYERSLOT_" + n));
+    }
+
     private static void ClearStatic(Type type, string field)
     {
         object value = type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         value.GetType().GetMethod("Clear").Invoke(value, null);
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         HostDriver.Reset();
         Console.SetOut(_console);

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -7,27 +6,6 @@ using Xunit;
 /// and the rules they rest on.</summary>
 public class LevelTests : HostTest
 {
-    public LevelTests()
-    {
-        // Alert handlers of earlier tests outlive the engine reset.
-        foreach (string e in new[] { "alertButtonClickedEvent", "alertCancelledEvent" })
-        {
-            typeof(EtceteraAndroidManager).GetField(e, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-        }
-    }
-
-    private static void Slot(string fields)
-    {
-        PlayerPrefs.SetString("PLAYERSLOT_0", "{" + fields + "}");
-    }
-
-    private static string Saved { get { return PlayerPrefs.GetString("PLAYERSLOT_0"); } }
-
-    private static string Texts(params string[] names)
-    {
-        return string.Join(" ", names.Select(n => Get<SpriteText>(n).Text));
-    }
-
     // The ids of the sounds SoundManagerBehaviour plays now.
     private static string[] Sounds()
     {
@@ -47,59 +25,53 @@ public class LevelTests : HostTest
     [Fact]
     public void DamageLowersLifeAndAtZeroTheLevelIsLostThenResultsLoad()
     {
-        Slot("\"_level\":5,\"_gas\":30");
+        SaveSlot(0, "\"_level\":5,\"_gas\":30");
         Run("load testscene", "frames 1");
-        Assert.Equal("5 0 30 (10)", Texts("levelNr", "coins", "crystals"));
+        Assert.Equal("5 0 30 (10)", Text("levelNr", "coins", "crystals"));
         Run("send player DoDamage 30", "send player OnLowEnergyButton");
         Assert.Equal(0.7f, Find("lifeBar").transform.localScale.x, 3);
         Assert.Equal(1, Get<PackedSprite>("bunker").AnimIndex);
-        Assert.Equal("29 (10)", Texts("crystals"));
+        Assert.Equal("29 (10)", Text("crystals"));
 
         Run("send player DoDamage 70", "frames 1");
         Assert.Equal("die", Get<PackedSprite>("bunker").AnimName);
         Assert.NotNull(Find("levelLost(Clone)"));
         Assert.Equal(new[] { "level_start", "level_failed" }, Sounds());
-        Assert.Contains("\"_gas\":29,\"_retries\":1,", Saved);
+        Assert.Equal(new[] { 29, 1 }, new[] { Saved(0)._gas, Saved(0)._retries });
         Run("frames 245");
         Assert.Equal("StatisticsScene", Application.loadedLevelName);
         // A lost level pays no bonus.
-        Assert.Equal("0% 0 0", Texts("life", "totalCoins", "totalCrystals"));
-        Assert.Contains("\"_coins\":0,\"_gas\":29,", Saved);
+        Assert.Equal("0% 0 0", Text("life", "totalCoins", "totalCrystals"));
+        Assert.Equal(new[] { 0, 29 }, new[] { Saved(0)._coins, Saved(0)._gas });
     }
 
     [Fact]
-    public void ResultsShowTheLevelCreditTheSlotGiveTheGiftAndContinueToTheMap()
+    public void ResultsShowTheLevelCreditTheSlotGiveTheGiftPushTheStatsSignedInAndContinueToTheMap()
     {
+        Run("load MainMenuScene", "frames 1", "alert Yes");
         Win(0);
         Assert.Equal("StatisticsScene", Application.loadedLevelName);
-        Assert.Equal("0 1 100% 25 1 55 4 80 5", Texts("kills", "levelNr", "life", "levelCoins", "levelCrystals", "lifeCoins", "lifeCrystals", "totalCoins", "totalCrystals"));
-        Assert.Equal("Perfect! Not a scratch on the bunker!", Texts("success"));
+        Assert.Equal("0 1 100% 25 1 55 4 80 5", Text("kills", "levelNr", "life", "levelCoins", "levelCrystals", "lifeCoins", "lifeCrystals", "totalCoins", "totalCrystals"));
+        Assert.Equal("Perfect! Not a scratch on the bunker!", Text("success"));
         Assert.Equal("gold", Get<PackedSprite>("badge").AnimName);
-        Assert.Contains("\"_level\":2,\"_coins\":80,\"_gas\":5,", Saved);
+        Assert.Equal(new[] { 2, 80, 5 }, new[] { Saved(0)._level, Saved(0)._coins, Saved(0)._gas });
         int mines = PlayerPrefs.GetInt("EXTRA_MINES_0"), traps = PlayerPrefs.GetInt("EXTRA_TRAPS_0");
         Assert.InRange(mines, 2, 3);
         Assert.Contains(traps, new[] { 0, 2, 3 });
-        Assert.Equal("You gained \n" + mines + " mines, " + traps + " traps \nfor the next level!", Texts("rewardText"));
+        Assert.Equal("You gained \n" + mines + " mines, " + traps + " traps \nfor the next level!", Text("rewardText"));
         Assert.Equal("open", Get<PackedSprite>("giftbox").AnimName);
+        Assert.Contains("[GPG] score YOUR_LEADERBOARD_PROGRESS_ID 1", Output);
+        Assert.Contains("[GPG] score YOUR_LEADERBOARD_EATEN_ID 0", Output);
+        Assert.Contains("[GPG] increment CgkItLbkpNQEEAIQJg +5", Output);
 
         Run("send stats OnRewardContinue", "frames 1");
         Assert.Equal("levelmap", Application.loadedLevelName);
     }
 
     [Fact]
-    public void SignedInTheLevelsStatsArePushedToPlayGames()
-    {
-        Run("load MainMenuScene", "frames 1", "alert Yes");
-        Win(0);
-        Assert.Contains("[GPG] score YOUR_LEADERBOARD_PROGRESS_ID 1", Output);
-        Assert.Contains("[GPG] score YOUR_LEADERBOARD_EATEN_ID 0", Output);
-        Assert.Contains("[GPG] increment CgkItLbkpNQEEAIQJg +5", Output);
-    }
-
-    [Fact]
     public void HudShowsTheChosenSpecialsAndTheBars()
     {
-        Slot("\"_level\":3,\"_selectedGrenade\":1,\"_selectedPoison\":1,\"_selectedTazer\":1");
+        SaveSlot(0, "\"_level\":3,\"_selectedGrenade\":1,\"_selectedPoison\":1,\"_selectedTazer\":1");
         Run("load testscene", "frames 1", "send player ReduceEnergy 25", "send progress SetPercentage 0.5");
         Assert.Equal(new[] { 1, 3, 5 }, new[] { "hudGrenade", "hudGas", "hudTazer" }.Select(n => Get<PackedSprite>(n).AnimIndex));
         Assert.Equal(0.75f, Find("energyBar").transform.localScale.x, 3);
@@ -138,13 +110,13 @@ public class LevelTests : HostTest
     [InlineData(63, 16, "16 (17)", true)]
     public void CrystalsRefillEnergyForTheLevelsCostOrOpenTheBuyMenuWhenShort(int level, int gas, string crystals, bool shortOfGas)
     {
-        Slot("\"_level\":" + level + ",\"_gas\":" + gas);
+        SaveSlot(0, "\"_level\":" + level + ",\"_gas\":" + gas);
         Run("load testscene", "frames 1", "send player ReduceEnergy 60", "send player OnUseCrystals");
-        Assert.Equal(crystals, Texts("crystals"));
+        Assert.Equal(crystals, Text("crystals"));
         Assert.Equal(shortOfGas ? 0.4f : 1f, Find("energyBar").transform.localScale.x, 3);
         Assert.Equal(shortOfGas, Find("buyMenu").activeInHierarchy);
         Assert.Equal(shortOfGas, Paused);
-        Assert.Contains("\"_gas\":" + (shortOfGas ? gas : 0), Saved);
+        Assert.Equal(shortOfGas ? gas : 0, Saved(0)._gas);
         Assert.Equal(!shortOfGas, Sounds().Contains("use_crystal"));
         Run("send player OnCloseBuyMenu 0");
         Assert.False(Find("buyMenu").activeInHierarchy);
@@ -156,17 +128,17 @@ public class LevelTests : HostTest
     [InlineData(98, null, "2% 70 2 2 0 72 2", "You almost didn't make it!")]
     public void ResultsBonusesAndBadgeGoByTheLifeLeftOfTheStartLife(int damage, string badge, string texts, string success)
     {
-        Slot("\"_level\":10");
+        SaveSlot(0, "\"_level\":10");
         Win(damage);
-        Assert.Equal(texts, Texts("life", "levelCoins", "levelCrystals", "lifeCoins", "lifeCrystals", "totalCoins", "totalCrystals"));
-        Assert.Equal(success, Texts("success"));
+        Assert.Equal(texts, Text("life", "levelCoins", "levelCrystals", "lifeCoins", "lifeCrystals", "totalCoins", "totalCrystals"));
+        Assert.Equal(success, Text("success"));
         Assert.Equal(badge, Get<PackedSprite>("badge").AnimName);
     }
 
     [Fact]
     public void ResultsAfterTheLastLevelGoToTheMainMenuWithTheOutro()
     {
-        Slot("\"_level\":79");
+        SaveSlot(0, "\"_level\":79");
         Win(0);
         Assert.Contains("[Handheld] playing movie 02_Outro.mp4", Output);
         Assert.Equal("MainMenuScene", Application.loadedLevelName);

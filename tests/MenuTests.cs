@@ -1,24 +1,14 @@
-using System.Reflection;
 using Facebook.Unity;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs of MainMenuScene and levelmap, run by the host's commands, and the slot rules they rest on.</summary>
+/// <summary>The jobs of MainMenuScene and levelmap, run by the host's commands, and the rules they rest on.</summary>
 public class MenuTests : HostTest
 {
     public MenuTests()
     {
-        // The SDK's static state outlives the engine reset: no login and no alert handlers of earlier tests.
+        // The SDK's static state outlives the engine reset: no login of earlier tests.
         FB.LogOut();
-        foreach (string e in new[] { "alertButtonClickedEvent", "alertCancelledEvent" })
-        {
-            typeof(EtceteraAndroidManager).GetField(e, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-        }
-    }
-
-    private static void SaveSlotJson(int slot, int level)
-    {
-        PlayerPrefs.SetString("PLAYERSLOT_" + slot, "{\"_level\":" + level + ",\"_coins\":340,\"_gas\":25,\"_retries\":3}");
     }
 
     private static bool Active(string name)
@@ -27,22 +17,26 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void SlotsPageShowsCardsHardcoreFromTheLastLevelAndDeleteAsksFirst()
+    public void SlotsPageShowsCardsHardcoreFromTheLastLevelTutorialsOnceAndDeleteAsksFirst()
     {
-        SaveSlotJson(1, 79);
-        SaveSlotJson(2, 80);
+        SaveSlot(1, "\"_level\":79,\"_coins\":340,\"_gas\":25,\"_retries\":3");
+        SaveSlot(2, "\"_level\":80");
         Run("load MainMenuScene", "frames 1", "alert No", "send slots FadeIn", "frames 20");
         Assert.Equal(1f, Get<SpriteText>("stage1").Color.a);
+        Assert.True(Active("tutorialSlots"));
         Assert.True(Active("newGame0") && !Active("continue0") && !Active("hardcore0"));
         Assert.True(Active("continue1") && !Active("hardcore1"));
-        Assert.Equal("79 340 25 3", string.Join(" ", Get<SpriteText>("stage1").Text, Get<SpriteText>("coins1").Text, Get<SpriteText>("gas1").Text, Get<SpriteText>("retries1").Text));
+        Assert.Equal("79 340 25 3", Text("stage1", "coins1", "gas1", "retries1"));
         Assert.True(Active("hardcore2"));
 
         Run("send slot1 DeleteSlot", "alert No", "send slot2 DeleteSlot", "alert Yes");
         Assert.Contains("[Etcetera] alert: Warning - Are you sure you want to delete this Settings? [No] [Yes]", Output);
         Assert.True(Active("continue1"));
         Assert.True(Active("newGame2") && !Active("continue2") && !Active("hardcore2"));
-        Assert.Contains("\"_level\":0", PlayerPrefs.GetString("PLAYERSLOT_2"));
+        Assert.Equal(0, Saved(2)._level);
+
+        Run("load MainMenuScene", "frames 1", "alert No", "send slots FadeIn", "frames 20");
+        Assert.False(Active("tutorialSlots"));
     }
 
     [Fact]
@@ -55,6 +49,7 @@ public class MenuTests : HostTest
         Run("frames 15");
         Assert.Equal("UpgradeScene", Application.loadedLevelName);
         Assert.Equal("1", SceneChangeParameters._parameters["playerSlot"]);
+        Assert.Equal(1, UpgradeHelper.GetPlayerSlotSettings()._slotNr);
         Assert.Equal("MainMenuScene", SceneChangeParameters._parameters["fromScene"]);
     }
 
@@ -92,7 +87,7 @@ public class MenuTests : HostTest
         Assert.Contains("[Facebook] app event FacebookLogin", Output);
         Assert.Contains("[Facebook] app event FBShare", Output);
         Assert.False(FB.IsLoggedIn);
-        Assert.Contains("\"_coins\":25,", PlayerPrefs.GetString("PLAYERSLOT_0"));
+        Assert.Equal(25, Saved(0)._coins);
     }
 
     [Fact]
@@ -130,36 +125,5 @@ public class MenuTests : HostTest
         Run("load MainMenuScene", "frames 1", "alert No");
         Assert.Contains("[Log] StartApp request Ad", Output);
         Assert.DoesNotContain("[StartApp]", Output);
-    }
-
-    [Fact]
-    public void TutorialsShowOnTheFirstMenuVisitOnly()
-    {
-        Run("load MainMenuScene", "frames 1", "alert No", "send slots FadeIn", "frames 20");
-        Assert.True(Active("tutorialSlots"));
-        Run("load MainMenuScene", "frames 1", "alert No", "send slots FadeIn", "frames 20");
-        Assert.False(Active("tutorialSlots"));
-    }
-
-    [Fact]
-    public void SlotIsSavedLoadedAndDeletedThroughPlayerPrefs()
-    {
-        Run("load MainMenuScene");
-        PlayerSettingsManagerBehaviour manager = Get<PlayerSettingsManagerBehaviour>("settings");
-        Assert.Equal(0, manager.GetSlot(1)._level);
-        Assert.False(PlayerPrefs.HasKey("PLAYERSLOT_1"));
-        manager.GetSlot(1)._level = 5;
-        manager.GetSlot(1)._coins = 70;
-        manager.GetSlot(1)._upgradeSettings._upgradableProperties[2].Value = 3;
-        manager.SaveSlot(1);
-
-        Run("load MainMenuScene");
-        PlayerSlotSettings loaded = Get<PlayerSettingsManagerBehaviour>("settings").GetSlot(1);
-        Assert.Equal(new[] { 1, 5, 70, 3 }, new[] { loaded._slotNr, loaded._level, loaded._coins, loaded._upgradeSettings._upgradableProperties[2].Value });
-
-        Get<PlayerSettingsManagerBehaviour>("settings").DeleteSlot(1);
-        Assert.Equal(0, Get<PlayerSettingsManagerBehaviour>("settings").GetSlot(1)._coins);
-        Run("load MainMenuScene");
-        Assert.Equal(0, Get<PlayerSettingsManagerBehaviour>("settings").GetSlot(1)._level);
     }
 }

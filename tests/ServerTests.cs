@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // The game's server jobs (issue 5) against the server stand-in, started on a free loopback port for each test.
-public class ServerTests : HostTest, IDisposable
+public class ServerTests : HostTest
 {
     private readonly GameServer _server = new GameServer();
 
@@ -15,15 +15,10 @@ public class ServerTests : HostTest, IDisposable
         HighscoreBehaviour._scoreToAdd = string.Empty;
     }
 
-    public new void Dispose()
+    public override void Dispose()
     {
         _server.Stop();
         base.Dispose();
-    }
-
-    private string Text(string name)
-    {
-        return Get<SpriteText>(name).Text;
     }
 
     [Fact]
@@ -34,7 +29,7 @@ public class ServerTests : HostTest, IDisposable
         Assert.Equal("[{\"_name\":\"Bob\",\"_points\":900},{\"_name\":\"Ann\",\"_points\":500}]", PlayerPrefs.GetString("default"));
         Assert.Equal("Ann", Text("name2"));
         Run("send Highscore OnAllTime");
-        Assert.Equal(new[] { "1.", "Bob", "900", "2.", "Ann", "500", "-" }, new[] { Text("place1"), Text("name1"), Text("score1"), Text("place2"), Text("name2"), Text("score2"), Text("place3") });
+        Assert.Equal("1. Bob 900 2. Ann 500 -", Text("place1", "name1", "score1", "place2", "name2", "score2", "place3"));
         Assert.True(Find("bestMatch").activeSelf);
     }
 
@@ -46,12 +41,12 @@ public class ServerTests : HostTest, IDisposable
             Run("score P" + points + " " + points, "frames 30");
         }
         Run("score Ann 550", "frames 30", "send Highscore OnWeekly");
-        Assert.Equal(new[] { "2.", "3.", "4.", "5.", "6." }, new[] { Text("place1"), Text("place2"), Text("place3"), Text("place4"), Text("place5") });
+        Assert.Equal("2. 3. 4. 5. 6.", Text("place1", "place2", "place3", "place4", "place5"));
         Assert.Equal("Ann", Text("name4"));
         Assert.Equal(Color.yellow, Get<SpriteText>("name4").Color);
         Assert.Equal(Color.white, Get<SpriteText>("name3").Color);
         Run("send Highscore OnToggleBestMatch");
-        Assert.Equal(new[] { "1.", "P900", "Best" }, new[] { Text("place1"), Text("name1"), Text("bestMatchText") });
+        Assert.Equal("1. P900 Best", Text("place1", "name1", "bestMatchText"));
     }
 
     [Fact]

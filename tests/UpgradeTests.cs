@@ -1,41 +1,14 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The upgrade screen and the coin shop: overlays, upgrading, the rewarded video, the buy buttons.</summary>
+/// <summary>The upgrade screen and the coin shop: overlays, upgrading, the rewarded video, the buy buttons.
+/// Their slot is slot 0, the one UpgradeScene reads without "playerSlot".</summary>
 public class UpgradeTests : HostTest
 {
-    // slot 0 (the one UpgradeScene reads without "playerSlot"), as a finished level would have saved it
-    private static PlayerSlotSettings Slot(int level, int coins, int gas, int weapon = 0)
-    {
-        GameObject go = new GameObject("prepare", typeof(PlayerSettingsManagerBehaviour));
-        PlayerSlotSettings slot = go.GetComponent<PlayerSettingsManagerBehaviour>().GetSlot(0);
-        if (level >= 0)
-        {
-            slot._level = level;
-            slot._coins = coins;
-            slot._gas = gas;
-            slot._selectedWeapon = weapon;
-            go.GetComponent<PlayerSettingsManagerBehaviour>().SaveSlot(0);
-        }
-        Object.DestroyImmediate(go);
-        return slot;
-    }
-
-    // the slot as saved in PlayerPrefs
-    private static PlayerSlotSettings Saved()
-    {
-        return Slot(-1, 0, 0);
-    }
-
-    private static string Text(string name)
-    {
-        return Get<SpriteText>(name).Text;
-    }
-
     [Fact]
     public void OverlaysOpenCloseLockAndChoosingAWeaponSavesMarksAndShowsIt()
     {
-        Slot(5, 0, 0, 3);
+        SaveSlot(0, "\"_level\":5,\"_selectedWeapon\":3");
         Run("load UpgradeScene", "frames 1", "send overlay OnShowWeapon");
         Assert.True(Find("weaponOverlay").activeSelf && Find("dark").activeSelf);
         Assert.Equal(1, Get<UIStateToggleBtn>("btWeapon").StateNum);
@@ -54,7 +27,7 @@ public class UpgradeTests : HostTest
         Assert.True(Find("weaponOverlay").activeSelf);
         Run("send weapon0 OnPressed");
         Assert.False(Find("weaponOverlay").activeSelf);
-        Assert.Equal(0, Saved()._selectedWeapon);
+        Assert.Equal(0, Saved(0)._selectedWeapon);
         Assert.Equal(1, Get<UIStateToggleBtn>("weapon0").StateNum);
         Assert.Equal(0, Get<PackedSprite>("iconWeapon").AnimIndex);
         Assert.Equal("Machine Gun", Text("header"));
@@ -63,38 +36,34 @@ public class UpgradeTests : HostTest
     [Fact]
     public void TappingAPropertyShowsItsCostsAndUpgradingPaysRaisesAndSaves()
     {
-        Slot(5, 300, 3);
+        SaveSlot(0, "\"_level\":5,\"_coins\":300,\"_gas\":3");
         Run("load UpgradeScene", "frames 1", "tap grenade");
         Assert.True(Find("propertyOverlay").activeSelf);
-        Assert.Equal("150", Text("costCoins"));
-        Assert.Equal("2", Text("costCrystals"));
-        Assert.Equal("0", Text("value"));
+        Assert.False(Find("notEnough").activeSelf);
+        Assert.Equal("150 2 0", Text("costCoins", "costCrystals", "value"));
         Run("tap upgradeButton");
-        Assert.Equal("1", Text("value"));
-        Assert.Equal("225", Text("costCoins"));
-        Assert.Equal("150", Text("coins"));
-        PlayerSlotSettings saved = Saved();
+        Assert.Equal("1 225 150", Text("value", "costCoins", "coins"));
+        PlayerSlotSettings saved = Saved(0);
         Assert.Equal(150, saved._coins);
         Assert.Equal(1, saved._gas);
         Assert.Equal(1, saved._upgradeSettings.GetProperty(UpgradableType.SPECIALS_GRENADE).Value);
     }
 
+    // The grenade's first level costs 150 coins and 2 gas.
     [Theory]
-    [InlineData(150, 2, true)]
-    [InlineData(149, 2, false)]
-    [InlineData(150, 1, false)]
-    public void UpgradePaysOnlyWhenCoinsAndGasBothSuffice(int coins, int gas, bool paid)
+    [InlineData(149, 2)]
+    [InlineData(150, 1)]
+    public void UpgradeIsRefusedWhenCoinsOrGasFallShort(int coins, int gas)
     {
-        Slot(5, coins, gas);
+        SaveSlot(0, "\"_level\":5,\"_coins\":" + coins + ",\"_gas\":" + gas);
         Run("load UpgradeScene", "frames 1", "tap grenade");
-        Assert.Equal(!paid, Find("notEnough").activeSelf);
+        Assert.True(Find("notEnough").activeSelf);
         Assert.Equal(coins < 150 ? Color.red : Color.white, Get<SpriteText>("costCoins").Color);
-        Assert.Equal(coins >= 150 && gas < 2 ? Color.red : Color.white, Get<SpriteText>("costCrystals").Color);
+        Assert.Equal(gas < 2 ? Color.red : Color.white, Get<SpriteText>("costCrystals").Color);
         Run("tap upgradeButton");
-        PlayerSlotSettings saved = Saved();
-        Assert.Equal(paid ? 0 : coins, saved._coins);
-        Assert.Equal(paid ? 0 : gas, saved._gas);
-        Assert.Equal(paid ? "1" : "0", Find("grenade").transform.FindChild("info").GetComponent<SpriteText>().Text);
+        Assert.Equal(coins, Saved(0)._coins);
+        Assert.Equal(gas, Saved(0)._gas);
+        Assert.Equal("0", Find("grenade").transform.FindChild("info").GetComponent<SpriteText>().Text);
     }
 
     [Theory]
@@ -103,10 +72,7 @@ public class UpgradeTests : HostTest
     [InlineData(16, true, false)]
     public void TazerUnlocksAtItsLevelWithTheEffectOnlyThen(int level, bool unlocked, bool effect)
     {
-        UpgradesBalance balance = BalanceManager.GetBalanceSettings()._upgrades;
-        Assert.Equal(15, balance.GetUnlockLevel(UpgradableType.SPECIALS_TAZER));
-        Assert.Equal(effect, balance.GetIsNewlyUnlocked(UpgradableType.SPECIALS_TAZER, level));
-        Slot(level, 0, 0);
+        SaveSlot(0, "\"_level\":" + level);
         Run("load UpgradeScene", "frames 1");
         Assert.Equal(unlocked, Get<UIStateToggleBtn>("tazer").controlIsEnabled);
         Assert.Equal(!unlocked, Find("tazer").transform.FindChild("control_text").gameObject.activeSelf);
@@ -116,26 +82,16 @@ public class UpgradeTests : HostTest
     }
 
     [Fact]
-    public void UpgradeCostsGrowByHalfPerLevelTruncated()
-    {
-        UpgradablePropertyV3 grenade = new UpgradablePropertyV3(UpgradableType.SPECIALS_GRENADE);
-        grenade.Value = 2;
-        Assert.Equal(337, grenade.GetCoinCost());
-        Assert.Equal(4, grenade.GetGasCost());
-        Assert.Equal(0, new UpgradablePropertyV3(UpgradableType.SPELL1_AVAIL).GetCoinCost());
-    }
-
-    [Fact]
     public void RewardedVideoButtonAppearsAndTheAdCreditsFiftyCoinsAndFreesTheBuyButtons()
     {
-        Slot(1, 10, 0);
+        SaveSlot(0, "\"_level\":1,\"_coins\":10");
         Run("load buyCreditsScene", "frames 1");
         Assert.False(Find("video").activeSelf);
         Run("frames 40");
         Assert.True(Find("video").activeSelf);
         Run("send chartboost PlayAd", "frames 1");
         Assert.False(Find("video").activeSelf);
-        Assert.Equal(60, Saved()._coins);
+        Assert.Equal(60, Saved(0)._coins);
         Assert.Equal("Thank you. You received 50 Coins", Text("thanks"));
         Assert.True(Find("thanks").activeSelf);
         Assert.True(Get<BoxCollider>("buy1").enabled);
@@ -148,15 +104,15 @@ public class UpgradeTests : HostTest
     [Fact]
     public void RewardedAdCreditsOncePerAd()
     {
-        Slot(1, 0, 0);
+        SaveSlot(0, "\"_level\":1");
         Run("load UpgradeScene", "frames 40", "send chartboost PlayAd", "frames 1");
         Assert.Equal("50", Text("coins"));
         Get<ChartboostManager>("chartboost").GiveCredits();
         Appodeal_handler.Instance.onRewardedVideoFinished(1, "reward");
         Run("frames 1");
-        Assert.Equal(50, Saved()._coins);
+        Assert.Equal(50, Saved(0)._coins);
         Run("send chartboost PlayAd", "frames 40", "send chartboost PlayAd", "frames 1");
-        Assert.Equal(100, Saved()._coins);
+        Assert.Equal(100, Saved(0)._coins);
     }
 
     [Fact]

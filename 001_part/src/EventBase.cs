@@ -16,10 +16,8 @@ public class EventBase<T> {
 	}
 
 	public void Publish(T payload) {
-		// The invocation list is fixed here, so handlers may (un)subscribe while it runs.
-		EventAction subscribers = _subscribers;
-		if (subscribers != null) {
-			subscribers(payload);
+		if (_subscribers != null) {
+			_subscribers(payload);
 		}
 	}
 }

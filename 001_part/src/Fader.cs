@@ -14,14 +14,11 @@ public class Fader {
     }
 
     /// <summary>
-    /// Starts from the current value; a target equal to it is reached at once.
+    /// Starts from the current value.
     /// </summary>
     public void FadeTo(float target, float seconds) {
         _target = target;
-        _speed = seconds > 0 ? Mathf.Abs(target - _value) / seconds : float.MaxValue;
-        if (seconds <= 0) {
-            _value = target;
-        }
+        _speed = Mathf.Abs(target - _value) / seconds;
     }
 
     public void Update(float deltaTime) {

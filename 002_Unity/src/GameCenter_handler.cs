@@ -1750,8 +1750,7 @@ public class GameCenter_handler : MonoBehaviour
 
     /// <summary>
     /// Adds max potions to the potion tiers and posts the amount as a score. Each flag is paired
-    /// with the same id that SwitchBoolsAndroid uses for it, even where the tier numbers look out
-    /// of order.
+    /// with the same id that SwitchBoolsAndroid uses for it.
     /// </summary>
     public void MaxPotion(double Progress)
     {

@@ -1,5 +1,5 @@
 /// <summary>
-/// One level's statistics, saved with LitJson (life in doubles, which LitJson reads back).
+/// One level's statistics, saved by LevelStatistics.
 /// </summary>
 public class LevelStatisticsElement
 {

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Sent with a sound id to have SoundManagerBehaviour play that sound.
 /// </summary>

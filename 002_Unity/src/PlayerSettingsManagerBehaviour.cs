@@ -18,8 +18,7 @@ public class PlayerSettingsManagerBehaviour : MonoBehaviour
 	{
 		if (!_slots.ContainsKey(slotNr))
 		{
-			string json = PlayerPrefs.GetString(SLOT_KEY + slotNr, string.Empty);
-			PlayerSlotSettings settings = (json == string.Empty) ? new PlayerSlotSettings() : JsonMapper.ToObject<PlayerSlotSettings>(json);
+			PlayerSlotSettings settings = JsonMapper.ToObject<PlayerSlotSettings>(PlayerPrefs.GetString(SLOT_KEY + slotNr, "{}"));
 			settings._slotNr = slotNr;
 			_slots[slotNr] = settings;
 		}

@@ -1,6 +1,6 @@
 /// <summary>
 /// One save slot; level 0 marks an empty slot. Stored as JSON by PlayerSettingsManagerBehaviour,
-/// so every field is public and int.
+/// so every field is public.
 /// </summary>
 [System.Serializable]
 public class PlayerSlotSettings

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Remembers in PlayerPrefs what the player allowed.
+/// Remembers in PlayerPrefs that the player signed in to Google Play Games.
 /// </summary>
 public static class PushNotificationService
 {

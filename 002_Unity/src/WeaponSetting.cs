@@ -1,6 +1,6 @@
 /// <summary>
-/// One weapon's entry in UpgradeSettings._weapons, the older per-weapon model; the save data
-/// keeps the list, no caller reads an entry.
+/// The entry type of UpgradeSettings._weapons, the older per-weapon model; nothing fills that
+/// list or reads an entry.
 /// </summary>
 [System.Serializable]
 public class WeaponSetting

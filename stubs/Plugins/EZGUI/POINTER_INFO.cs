@@ -2,7 +2,7 @@
 
 public struct POINTER_INFO
 {
-    public enum INPUT_EVENT { NO_CHANGE, TAP }
+    public enum INPUT_EVENT { TAP }
 
     public INPUT_EVENT evt;
 }

@@ -57,9 +57,11 @@ public static class EtceteraAndroid
     private static bool CloseAlert()
     {
         if (!_alertOpen)
+        {
             Console.WriteLine("[Etcetera] no alert open");
-        bool wasOpen = _alertOpen;
+            return false;
+        }
         _alertOpen = false;
-        return wasOpen;
+        return true;
     }
 }

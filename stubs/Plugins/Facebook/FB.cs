@@ -23,8 +23,8 @@ namespace Facebook.Unity
 
     class Result : ILoginResult, IShareResult
     {
-        public bool Cancelled { get; set; }
-        public string Error { get; set; }
+        public bool Cancelled { get; }
+        public string Error { get; }
         public string PostId { get; set; }
 
         public override string ToString()
@@ -63,24 +63,14 @@ namespace Facebook.Unity
         public static void FeedShare(string toId, Uri link, string linkName, string linkCaption, string linkDescription,
             Uri picture, string mediaSource, Action<IShareResult> callback)
         {
-            if (!IsLoggedIn)
-            {
-                callback(new Result { Error = "not logged in" });
-                return;
-            }
             string postId = "post" + (++_posts);
             Console.WriteLine("[Facebook] feed share " + postId + ": " + linkName + " | " + linkCaption + " | " + linkDescription + " | " + link);
             callback(new Result { PostId = postId });
         }
 
-        public static void LogAppEvent(string logEvent, float? valueToSum = null, Dictionary<string, object> parameters = null)
+        public static void LogAppEvent(string logEvent, float? valueToSum, Dictionary<string, object> parameters)
         {
-            string text = "[Facebook] app event " + logEvent;
-            if (valueToSum != null)
-                text += " value " + valueToSum;
-            if (parameters != null)
-                text += " " + string.Join(" ", parameters.Select(p => p.Key + "=" + p.Value));
-            Console.WriteLine(text);
+            Console.WriteLine("[Facebook] app event " + logEvent + " " + string.Join(" ", parameters.Select(p => p.Key + "=" + p.Value)));
         }
     }
 }

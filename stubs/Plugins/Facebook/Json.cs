@@ -10,15 +10,8 @@ namespace Facebook.MiniJSON
     {
         public static object Deserialize(string json)
         {
-            try
-            {
-                using (JsonDocument doc = JsonDocument.Parse(json))
-                    return Convert(doc.RootElement);
-            }
-            catch (JsonException)
-            {
-                return null;
-            }
+            using (JsonDocument doc = JsonDocument.Parse(json))
+                return Convert(doc.RootElement);
         }
 
         static object Convert(JsonElement e)

@@ -35,7 +35,6 @@ namespace GooglePlayGames
         static PlayGamesPlatform _instance;
         public static bool DebugLogEnabled;
 
-        PlayGamesClientConfiguration _config;
         bool _activated;
         readonly LocalUser _user = new LocalUser();
         readonly Dictionary<string, Achievement> _achievements = new Dictionary<string, Achievement>();
@@ -51,9 +50,9 @@ namespace GooglePlayGames
             }
         }
 
+        // The configuration carries no settings here, so there is nothing to apply.
         public static void InitializeInstance(PlayGamesClientConfiguration config)
         {
-            Instance._config = config;
         }
 
         public static void Activate()
@@ -89,7 +88,7 @@ namespace GooglePlayGames
 
         public void LoadAchievements(Action<IAchievement[]> callback)
         {
-            callback(_user.authenticated ? _achievements.Values.ToArray<IAchievement>() : null);
+            callback(_achievements.Values.ToArray<IAchievement>());
         }
 
         public void ReportScore(long score, string board, Action<bool> callback)

@@ -2,6 +2,7 @@
 // the key from Language/en.txt (key=value lines) next to the game's assembly; any other key comes back as itself.
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 public static class Language
 {
@@ -11,14 +12,8 @@ public static class Language
     {
         if (_texts == null)
         {
-            _texts = new Dictionary<string, string>();
             string file = Path.Combine(Path.GetDirectoryName(typeof(Language).Assembly.Location), "Language", "en.txt");
-            foreach (string line in File.ReadAllLines(file))
-            {
-                int eq = line.IndexOf('=');
-                if (eq > 0)
-                    _texts[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
-            }
+            _texts = File.ReadAllLines(file).Select(line => line.Split('=', 2)).ToDictionary(pair => pair[0], pair => pair[1]);
         }
         string text;
         return _texts.TryGetValue(key, out text) ? text : key;

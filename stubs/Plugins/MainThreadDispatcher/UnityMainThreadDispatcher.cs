@@ -1,5 +1,5 @@
-// Stand-in for UnityMainThreadDispatcher (not the real package): the one dispatcher object; work enqueued from
-// any thread starts as a coroutine on its next frame.
+// Stand-in for UnityMainThreadDispatcher (not the real package): the one dispatcher object; enqueued work starts
+// as a coroutine on its next frame.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,27 +13,21 @@ public class UnityMainThreadDispatcher : MonoBehaviour
     {
         if (_instance == null)
         {
-            _instance = FindObjectOfType<UnityMainThreadDispatcher>();
-            if (_instance == null)
-            {
-                GameObject go = new GameObject("UnityMainThreadDispatcher");
-                DontDestroyOnLoad(go);
-                _instance = go.AddComponent<UnityMainThreadDispatcher>();
-            }
+            GameObject go = new GameObject("UnityMainThreadDispatcher");
+            DontDestroyOnLoad(go);
+            _instance = go.AddComponent<UnityMainThreadDispatcher>();
         }
         return _instance;
     }
 
     public void Enqueue(IEnumerator action)
     {
-        lock (_queue)
-            _queue.Enqueue(action);
+        _queue.Enqueue(action);
     }
 
     void Update()
     {
-        lock (_queue)
-            while (_queue.Count > 0)
-                StartCoroutine(_queue.Dequeue());
+        while (_queue.Count > 0)
+            StartCoroutine(_queue.Dequeue());
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the StartApp Android plugin (not the real SDK): a local interstitial network; loadAd answers the
-// listener's onReceiveAd, showAd prints the loaded ad as shown.
+// listener's onReceiveAd, showAd prints the ad as shown (the game shows it only from onReceiveAd).
 using System;
 
 namespace StartApp
@@ -11,19 +11,15 @@ namespace StartApp
             void onReceiveAd();
         }
 
-        static bool _loaded;
-
         public static void loadAd(AdEventListener listener)
         {
-            _loaded = true;
             Console.WriteLine("[StartApp] ad loaded");
             listener.onReceiveAd();
         }
 
         public static void showAd()
         {
-            Console.WriteLine(_loaded ? "[StartApp] interstitial shown" : "[StartApp] no ad loaded to show");
-            _loaded = false;
+            Console.WriteLine("[StartApp] interstitial shown");
         }
     }
 }
