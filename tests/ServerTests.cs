@@ -24,7 +24,7 @@ public class ServerTests : HostTest
     [Fact]
     public void PostedScoreIsAcceptedSavedLocallyAndListed()
     {
-        Run("score Bob 900", "frames 30", "score Ann 500", "frames 30");
+        Run("score Bob 900", "frames 90", "score Ann 500", "frames 90");
         Assert.Contains("addscore.php?name=Ann&score=500&hash=c22b61cd4a963419ff5781e810ceba8e -> 200 score added", Output);
         Assert.Equal("[{\"_name\":\"Bob\",\"_points\":900},{\"_name\":\"Ann\",\"_points\":500}]", PlayerPrefs.GetString("default"));
         Assert.Equal("Ann", Text("name2"));
@@ -38,9 +38,9 @@ public class ServerTests : HostTest
     {
         foreach (int points in new[] { 900, 800, 700, 600, 500 })
         {
-            Run("score P" + points + " " + points, "frames 30");
+            Run("score P" + points + " " + points, "frames 90");
         }
-        Run("score Ann 550", "frames 30", "send Highscore OnWeekly");
+        Run("score Ann 550", "frames 90", "send Highscore OnWeekly");
         Assert.Equal("2. 3. 4. 5. 6.", Text("place1", "place2", "place3", "place4", "place5"));
         Assert.Equal("Ann", Text("name4"));
         Assert.Equal(Color.yellow, Get<SpriteText>("name4").Color);
@@ -53,7 +53,7 @@ public class ServerTests : HostTest
     public void ServerDownShowsTheErrorAndStillTheLocalList()
     {
         _server.Stop();
-        Run("score Ann 500", "frames 30", "send Highscore OnAllTime", "frames 1");
+        Run("score Ann 500", "frames 90", "send Highscore OnAllTime", "frames 1");
         Assert.Contains("Error loading scores", HostDriver.Labels);
         Assert.Equal(string.Empty, Text("name1"));
         Run("send Highscore OnLocal");
@@ -66,7 +66,7 @@ public class ServerTests : HostTest
     public void PurchaseIsLoggedWithItsHash()
     {
         LogBuyManager.LogEvent("GPA.1", "com.dino", "coins_100", "1700000000", "sig");
-        Run("frames 30");
+        Run("frames 90");
         Assert.Equal("coins_100", Assert.Single(_server.Payments)["productId"]);
         Assert.Contains("[Log] Logging done", Output);
     }
@@ -74,7 +74,7 @@ public class ServerTests : HostTest
     [Fact]
     public void LevelEventReachesTheServer()
     {
-        Run("load testscene", "frames 5", "send player GameWon", "frames 30");
+        Run("load testscene", "frames 5", "send player GameWon", "frames 90");
         Assert.Contains(_server.Events, e => e.StartsWith("/dinodefender/logEvents.php?game=DinoDefender&level=info&action=Game+Won"));
     }
 }

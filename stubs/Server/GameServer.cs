@@ -66,18 +66,18 @@ public class GameServer
 			{
 				return; // stopped
 			}
-			_ = Task.Run(() => Serve(client));
+			_ = Serve(client);
 		}
 	}
 
-	private void Serve(TcpClient client)
+	private async Task Serve(TcpClient client)
 	{
 		using (client)
 		{
 			NetworkStream stream = client.GetStream();
 			StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-			string[] request = reader.ReadLine().Split(' ');
-			while (!string.IsNullOrEmpty(reader.ReadLine()))
+			string[] request = (await reader.ReadLineAsync()).Split(' ');
+			while (!string.IsNullOrEmpty(await reader.ReadLineAsync()))
 			{
 			}
 			string target = request[1];
@@ -95,8 +95,8 @@ public class GameServer
 			string reason = status == 200 ? "OK" : status == 403 ? "Forbidden" : status == 404 ? "Not Found" : "Bad Request";
 			string head = "HTTP/1.1 " + status + " " + reason + "\r\nContent-Type: text/plain; charset=utf-8\r\nContent-Length: "
 				+ bytes.Length + "\r\nConnection: close\r\n\r\n";
-			stream.Write(Encoding.ASCII.GetBytes(head));
-			stream.Write(bytes);
+			await stream.WriteAsync(Encoding.ASCII.GetBytes(head));
+			await stream.WriteAsync(bytes);
 		}
 	}
 

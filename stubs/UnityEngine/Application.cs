@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
@@ -22,27 +22,23 @@ namespace UnityEngine
 		{
 			_quit = true;
 			Console.Out.WriteLine("[Application] Quit");
-			Console.Out.Flush();
 		}
 	}
 }
 
 namespace UnityEngine.SceneManagement
 {
-	public enum LoadSceneMode { Single, Additive }
+	public enum LoadSceneMode { Single }
 
-	public struct Scene
-	{
-		public string name { get; internal set; }
-	}
+	public struct Scene { }
 
 	public static class SceneManager
 	{
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
 		public static event Action<Scene> sceneUnloaded;
 
-		internal static void Loaded(string name) { if (sceneLoaded != null) sceneLoaded(new Scene { name = name }, LoadSceneMode.Single); }
-		internal static void Unloaded(string name) { if (sceneUnloaded != null) sceneUnloaded(new Scene { name = name }); }
+		internal static void Loaded() { if (sceneLoaded != null) sceneLoaded(new Scene(), LoadSceneMode.Single); }
+		internal static void Unloaded() { if (sceneUnloaded != null) sceneUnloaded(new Scene()); }
 		internal static void Reset() { sceneLoaded = null; sceneUnloaded = null; }
 	}
 }

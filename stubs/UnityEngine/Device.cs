@@ -8,9 +8,9 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Escape = 27, E = 101, F12 = 293, Menu = 319, Mouse0 = 323 }
+	public enum KeyCode { Escape = 27, E = 101, F12 = 293, Menu = 319, Mouse0 = 323 }
 
-	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+	public enum FullScreenMovieControlMode { CancelOnInput }
 
 	public static class Input
 	{
@@ -37,22 +37,21 @@ namespace UnityEngine
 	public static class Time
 	{
 		internal static float time;
-		static float _timeScale = 1f;
 
 		public static float deltaTime { get; private set; }
-		public static float timeScale { get { return _timeScale; } set { _timeScale = Math.Max(0f, value); } }
+		public static float timeScale { internal get; set; } = 1f;
 		public static float timeSinceLevelLoad { get; internal set; }
 
 		internal static void Advance(float seconds)
 		{
-			deltaTime = seconds * _timeScale;
+			deltaTime = seconds * timeScale;
 			time += deltaTime;
 			timeSinceLevelLoad += deltaTime;
 		}
 		internal static void Reset()
 		{
 			time = deltaTime = timeSinceLevelLoad = 0f;
-			_timeScale = 1f;
+			timeScale = 1f;
 		}
 	}
 
@@ -99,7 +98,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { Set(key, value); }
 		public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
 		public static void DeleteKey(string key) { Prefs.Remove(key); Save(); }
-		public static void DeleteAll() { Prefs.Clear(); Save(); }
 
 		public static void Save()
 		{
@@ -140,8 +138,6 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		static readonly object _lock = new object();
-
 		public static bool isDebugBuild { get { return true; } }
 		public static void Log(object message) { Write("[Log] ", message); }
 		public static void LogWarning(object message) { Write("[Warning] ", message); }
@@ -151,11 +147,7 @@ namespace UnityEngine
 
 		static void Write(string level, object message)
 		{
-			lock (_lock)
-			{
-				Console.Out.WriteLine(level + (message == null ? "Null" : message.ToString()));
-				Console.Out.Flush();
-			}
+			Console.Out.WriteLine(level + (message == null ? "Null" : message.ToString()));
 		}
 	}
 
@@ -181,7 +173,6 @@ namespace UnityEngine
 		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode)
 		{
 			Console.Out.WriteLine("[Handheld] playing movie " + path + " (" + controlMode + ")");
-			Console.Out.Flush();
 			return true;
 		}
 	}

@@ -54,7 +54,6 @@ namespace UnityEngine
 		}
 	}
 
-	[Serializable]
 	public class GUIStyle { }
 
 	public class GUISkin : Object
@@ -71,7 +70,7 @@ namespace UnityEngine
 		readonly Dictionary<string, Color> _colors = new Dictionary<string, Color>();
 
 		public Material() { }
-		public Material(Material source)
+		internal Material(Material source)
 		{
 			name = source.name;
 			foreach (KeyValuePair<string, Color> p in source._colors) _colors[p.Key] = p.Value;

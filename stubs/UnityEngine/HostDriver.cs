@@ -13,9 +13,7 @@ namespace UnityEngine
 		// loads now, as Application.LoadLevel does at a frame's end
 		public static void LoadScene(string name) { Engine.LoadLevel(name); }
 
-		// one frame of that length (unscaled; deltaTime = seconds * timeScale)
-		public static void Step(float seconds) { Engine.Step(seconds); }
-
+		// n frames of that length each (unscaled; deltaTime = seconds * timeScale)
 		public static void Frames(int n, float seconds)
 		{
 			for (int i = 0; i < n; i++) Engine.Step(seconds);

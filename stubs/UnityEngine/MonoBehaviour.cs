@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -16,22 +15,16 @@ namespace UnityEngine
 		// a named method that returns no IEnumerator simply runs
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
-			MethodInfo m = Engine.MessageMethod(GetType(), methodName, value);
-			if (m == null)
-			{
-				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-				return null;
-			}
-			IEnumerator e = Engine.Invoke(this, m, value) as IEnumerator;
+			IEnumerator e = Engine.Invoke(this, Engine.MessageMethod(GetType(), methodName, value), value) as IEnumerator;
 			return e == null ? null : StartCoroutine(e);
 		}
 	}
 
+	// The scripts yield null (the next frame) or a WaitForSeconds.
 	public sealed class Coroutine
 	{
 		internal MonoBehaviour _owner;
-		internal readonly Stack<IEnumerator> _stack = new Stack<IEnumerator>();
-		internal object _wait;
+		internal IEnumerator _routine;
 		internal int _frame;
 		internal float _until;
 		internal bool _done;
@@ -52,7 +45,7 @@ namespace UnityEngine
 		static readonly List<Coroutine> _coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> _pendingDestroys = new List<KeyValuePair<Object, float>>();
 		static readonly HashSet<Object> _dying = new HashSet<Object>();
-		static readonly Dictionary<string, List<MethodInfo>> _methods = new Dictionary<string, List<MethodInfo>>();
+		static readonly Dictionary<(Type, string), List<MethodInfo>> _methods = new Dictionary<(Type, string), List<MethodInfo>>();
 		internal static bool Loading;
 		internal static string PendingLevel;
 		internal static int Frame;
@@ -60,14 +53,13 @@ namespace UnityEngine
 		// ---- messages ----
 		static List<MethodInfo> Methods(Type type, string name)
 		{
-			string key = type.AssemblyQualifiedName + ":" + name;
 			List<MethodInfo> list;
-			if (_methods.TryGetValue(key, out list)) return list;
+			if (_methods.TryGetValue((type, name), out list)) return list;
 			list = new List<MethodInfo>();
-			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			for (Type t = type; t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (m.Name == name && m.GetParameters().Length <= 1 && !m.ContainsGenericParameters) list.Add(m);
-			_methods[key] = list;
+					if (m.Name == name) list.Add(m);
+			_methods[(type, name)] = list;
 			return list;
 		}
 
@@ -104,11 +96,14 @@ namespace UnityEngine
 			Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + (cut < 0 ? stack : stack.Substring(0, cut)).TrimEnd());
 		}
 
-		static object Call(MonoBehaviour mb, string name)
+		static void Call(MonoBehaviour mb, string name)
 		{
 			foreach (MethodInfo m in Methods(mb.GetType(), name))
-				if (m.GetParameters().Length == 0) return Invoke(mb, m, null);
-			return null;
+				if (m.GetParameters().Length == 0)
+				{
+					Invoke(mb, m, null);
+					return;
+				}
 		}
 
 		internal static void Message(IEnumerable<GameObject> gos, string name, object value, SendMessageOptions options)
@@ -137,7 +132,6 @@ namespace UnityEngine
 
 		internal static void Wake(MonoBehaviour mb)
 		{
-			if (mb._awakeCalled) return;
 			mb._awakeCalled = true;
 			Call(mb, "Awake");
 			mb._awakeDone = true;
@@ -183,7 +177,7 @@ namespace UnityEngine
 		// ---- destroy ----
 		internal static void Destroy(Object obj, float delay)
 		{
-			if (obj != null) _pendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
+			_pendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
 		}
 
 		static void FlushDestroys()
@@ -199,8 +193,7 @@ namespace UnityEngine
 			try
 			{
 				GameObject go = obj as GameObject;
-				if (obj is Transform) Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
-				else if (go != null)
+				if (go != null)
 				{
 					List<GameObject> tree = Tree(go);
 					List<MonoBehaviour> mbs = new List<MonoBehaviour>();
@@ -242,107 +235,44 @@ namespace UnityEngine
 		{
 			c._destroyed = true;
 			MonoBehaviour mb = c as MonoBehaviour;
-			if (mb == null) return;
+			if ((object)mb == null) return; // not mb == null: that is true once it is destroyed
 			StopCoroutines(mb);
 			_behaviours.Remove(mb);
 		}
 
-		// ---- Instantiate: the object with its children, their components' serialised fields, references inside remapped ----
+		// ---- Instantiate: the object with its children and their components' serialised fields ----
 		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
 		{
-			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject src = original as GameObject ?? ((Component)original).gameObject;
-			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
-			GameObject root = CloneTree(src, map);
-			foreach (KeyValuePair<Object, Object> p in new List<KeyValuePair<Object, Object>>(map))
-				if (p.Key is Component && !(p.Key is Transform)) CopyFields(p.Key, p.Value, map, typeof(Component));
-			root.name = src.name + "(Clone)";
-			root.transform.position = position ?? src.transform.position;
-			root.transform.rotation = rotation ?? src.transform.rotation;
-			Sync(root);
-			return map[original];
+			GameObject go = Copy((GameObject)original, null);
+			go.name += "(Clone)";
+			if (position != null) go.transform.position = position.Value;
+			if (rotation != null) go.transform._rotation = rotation.Value;
+			Sync(go);
+			return go;
 		}
 
-		static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
+		static GameObject Copy(GameObject src, Transform parent)
 		{
 			GameObject go = new GameObject(src.name);
 			go._activeSelf = src._activeSelf;
-			go.hideFlags = src.hideFlags;
-			map[src] = go;
-			map[src.transform] = go.transform;
+			go.transform._parent = parent;
+			if (parent != null) parent._children.Add(go.transform);
 			go.transform._localPosition = src.transform._localPosition;
 			go.transform._localScale = src.transform._localScale;
 			go.transform._rotation = src.transform._rotation;
 			foreach (Component c in src._components)
-				if (!(c is Transform) && !c._destroyed) map[c] = AddRaw(go, c.GetType());
-			foreach (Transform t in src.transform._children)
-			{
-				GameObject child = CloneTree(t.gameObject, map);
-				child.transform._parent = go.transform;
-				go.transform._children.Add(child.transform);
-			}
+				if (!(c is Transform)) CopyFields(c, AddRaw(go, c.GetType()));
+			foreach (Transform child in src.transform._children) Copy(child.gameObject, go.transform);
 			return go;
 		}
 
 		// the fields the engine serialises: public or [SerializeField], not [NonSerialized] (the engine's own types: all of theirs)
-		static void CopyFields(object src, object dst, Dictionary<Object, Object> map, Type stop)
+		static void CopyFields(Component src, Component dst)
 		{
-			for (Type t = src.GetType(); t != stop && t != typeof(object); t = t.BaseType)
+			for (Type t = src.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
-					if (!f.IsPublic && t.Assembly != typeof(Object).Assembly && !f.IsDefined(typeof(SerializeField), false)) continue;
-					object v;
-					if (CopyValue(f.GetValue(src), map, out v)) f.SetValue(dst, v);
-				}
-		}
-
-		static bool CopyValue(object v, Dictionary<Object, Object> map, out object result)
-		{
-			result = v;
-			if (v == null || v is string || v.GetType().IsValueType) return true;
-			Object o = v as Object;
-			if ((object)o != null)
-			{
-				Object copy;
-				if (map.TryGetValue(o, out copy)) result = copy;
-				return true;
-			}
-			Type t = v.GetType();
-			if (t.IsArray)
-			{
-				Array a = (Array)v, n = Array.CreateInstance(t.GetElementType(), a.Length);
-				for (int i = 0; i < a.Length; i++)
-				{
-					object e;
-					if (!CopyValue(a.GetValue(i), map, out e)) return false;
-					n.SetValue(e, i);
-				}
-				result = n;
-				return true;
-			}
-			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
-			{
-				IList n = (IList)Activator.CreateInstance(t);
-				foreach (object item in (IList)v)
-				{
-					object e;
-					if (!CopyValue(item, map, out e)) return false;
-					n.Add(e);
-				}
-				result = n;
-				return true;
-			}
-			if (t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly && !typeof(Delegate).IsAssignableFrom(t))
-			{
-				object n = RuntimeHelpers.GetUninitializedObject(t);
-				ConstructorInfo ctor = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-				if (ctor != null) ctor.Invoke(n, null);
-				CopyFields(v, n, map, typeof(object));
-				result = n;
-				return true;
-			}
-			return false;
+					if (!f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || t.Assembly == typeof(Object).Assembly || f.IsDefined(typeof(SerializeField), false)))
+						f.SetValue(dst, f.GetValue(src));
 		}
 
 		// ---- coroutines ----
@@ -353,44 +283,30 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { _owner = mb };
-			co._stack.Push(routine);
+			Coroutine co = new Coroutine { _owner = mb, _routine = routine };
 			_coroutines.Add(co);
 			Advance(co);
 			return co;
 		}
 
-		// runs the coroutine to its next yield; a yielded IEnumerator runs nested
+		// runs the coroutine to its next yield
 		static void Advance(Coroutine co)
 		{
-			while (true)
+			bool more;
+			try { more = co._routine.MoveNext(); }
+			catch (Exception e)
 			{
-				IEnumerator top = co._stack.Peek();
-				bool more;
-				try { more = top.MoveNext(); }
-				catch (Exception e) { LogException(e); Finish(co); return; }
-				if (!more)
-				{
-					co._stack.Pop();
-					if (co._stack.Count == 0) { Finish(co); return; }
-					continue;
-				}
-				object current = top.Current;
-				if (current is IEnumerator) { co._stack.Push((IEnumerator)current); continue; }
-				co._wait = current;
-				co._frame = Frame;
-				if (current is WaitForSeconds) co._until = Time.time + ((WaitForSeconds)current)._seconds;
+				LogException(e);
+				more = false;
+			}
+			if (!more)
+			{
+				Finish(co);
 				return;
 			}
-		}
-
-		static bool Ready(Coroutine co)
-		{
-			if (Frame <= co._frame) return false;
-			if (co._wait is WaitForSeconds) return Time.time >= co._until;
-			if (co._wait is Coroutine) return ((Coroutine)co._wait)._done;
-			if (co._wait is WWW) return ((WWW)co._wait).isDone;
-			return true;
+			WaitForSeconds wait = co._routine.Current as WaitForSeconds;
+			co._frame = Frame;
+			co._until = Time.time + (wait == null ? 0f : wait._seconds);
 		}
 
 		static void Finish(Coroutine co)
@@ -413,18 +329,16 @@ namespace UnityEngine
 			Input.NextFrame();
 			GUI.NextFrame();
 			foreach (MonoBehaviour mb in _behaviours.ToArray())
-				if (mb._running && !mb._started && !mb._destroyed)
+				if (mb._running && !mb._started)
 				{
 					mb._started = true;
-					IEnumerator e = Call(mb, "Start") as IEnumerator;
-					if (e != null) StartCoroutine(mb, e);
+					Call(mb, "Start");
 				}
 			Each("Update");
 			foreach (Coroutine co in _coroutines.ToArray())
 			{
-				if (co._done) continue;
-				if (co._owner._destroyed || !co._owner.gameObject.activeInHierarchy) Finish(co);
-				else if (Ready(co)) Advance(co);
+				// one that an earlier one in this loop stopped stays stopped; the others resume a frame after their yield, once its time is up
+				if (!co._done && Frame > co._frame && Time.time >= co._until) Advance(co);
 			}
 			Each("LateUpdate");
 			GUI.Begin();
@@ -442,13 +356,13 @@ namespace UnityEngine
 		static void Each(string message)
 		{
 			foreach (MonoBehaviour mb in _behaviours.ToArray())
-				if (mb._running && mb._started && !mb._destroyed) Call(mb, message);
+				if (mb._running && mb._started) Call(mb, message);
 		}
 
 		// ---- scenes ----
 		internal static bool KnownLevel(string name)
 		{
-			if (name != null && Scenes.ContainsKey(name)) return true;
+			if (Scenes.ContainsKey(name)) return true;
 			Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
 			return false;
 		}
@@ -456,24 +370,22 @@ namespace UnityEngine
 		internal static void LoadLevel(string name)
 		{
 			if (!KnownLevel(name)) return;
-			string old = Application.loadedLevelName;
 			foreach (GameObject go in Objects.ToArray())
 				if (go.transform.parent == null && !go._keep && !go._prefab) DestroyNow(go);
-			if (old != "") SceneManagement.SceneManager.Unloaded(old);
+			if (Application.loadedLevelName != "") SceneManagement.SceneManager.Unloaded();
 			Application.loadedLevelName = name;
 			Time.timeSinceLevelLoad = 0f;
 			Loading = true;
 			try { Scenes[name](); }
 			finally { Loading = false; }
 			foreach (GameObject go in Objects.ToArray())
-				if (go.transform.parent == null && !go._destroyed) Sync(go);
+				if (go.transform.parent == null) Sync(go);
 			FlushDestroys();
-			SceneManagement.SceneManager.Loaded(name);
+			SceneManagement.SceneManager.Loaded();
 		}
 
 		internal static void Reset()
 		{
-			Loading = false;
 			foreach (GameObject go in Objects.ToArray())
 				if (go.transform.parent == null) DestroyNow(go);
 			Objects.Clear();

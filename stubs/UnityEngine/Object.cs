@@ -7,7 +7,7 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	[Flags]
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2 }
+	public enum HideFlags { HideInHierarchy = 1, HideInInspector = 2 }
 
 	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 
@@ -19,8 +19,8 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0;
-		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+		internal readonly Type _type;
+		public RequireComponent(Type requiredComponent) { _type = requiredComponent; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
@@ -35,7 +35,7 @@ namespace UnityEngine
 		internal bool _destroyed;
 		public HideFlags hideFlags;
 
-		public virtual string name { get { return _name; } set { _name = value; } }
+		public virtual string name { get { return _name; } internal set { _name = value; } }
 
 		public static bool operator ==(Object a, Object b)
 		{
@@ -46,7 +46,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return o != null; }
 		public override bool Equals(object o) { return ReferenceEquals(this, o) || (o == null && _destroyed); }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		public static Object Instantiate(Object original) { return Engine.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
@@ -55,16 +54,16 @@ namespace UnityEngine
 		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
-			GameObject go = target as GameObject ?? ((Component)target).gameObject;
-			go.transform.root.gameObject._keep = true;
+			// the callers pass root objects, as the engine requires
+			(target as GameObject ?? ((Component)target).gameObject)._keep = true;
 		}
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			List<Object> found = new List<Object>();
-			foreach (GameObject go in Engine.Objects.ToArray())
+			foreach (GameObject go in Engine.Objects)
 				if (go.activeInHierarchy)
 					foreach (Component c in go._components)
-						if (type.IsInstanceOfType(c) && !c._destroyed) found.Add(c);
+						if (type.IsInstanceOfType(c)) found.Add(c);
 			return found.ToArray();
 		}
 		public static Object FindObjectOfType(Type type)
@@ -112,16 +111,16 @@ namespace UnityEngine
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(Type type)
+		internal Component AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
+				if (GetComponent(r._type) == null) AddComponent(r._type);
 			Component c = Engine.AddRaw(this, type);
 			if (activeInHierarchy && !Engine.Loading && c is MonoBehaviour) Engine.Wake((MonoBehaviour)c);
 			return c;
 		}
 
-		public Component GetComponent(Type type)
+		internal Component GetComponent(Type type)
 		{
 			foreach (Component c in _components)
 				if (type.IsInstanceOfType(c) && !c._destroyed) return c;
@@ -135,28 +134,13 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.Tree(this))
 				if (go.activeInHierarchy)
 					foreach (Component c in go._components)
-						if (c is T && !c._destroyed) list.Add((T)(object)c);
+						if (c is T) list.Add((T)(object)c);
 			return list.ToArray();
 		}
 
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		public void SendMessage(string methodName, object value = null)
 		{
-			Engine.Message(new[] { this }, methodName, value, options);
-		}
-		// to this object and its active children
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			List<GameObject> active = new List<GameObject>();
-			foreach (GameObject go in Engine.Tree(this)) if (go.activeInHierarchy) active.Add(go);
-			Engine.Message(active, methodName, value, options);
-		}
-
-		// the first active object of that name
-		public static GameObject Find(string name)
-		{
-			foreach (GameObject go in Engine.Objects)
-				if (go.name == name && go.activeInHierarchy) return go;
-			return null;
+			Engine.Message(new[] { this }, methodName, value, SendMessageOptions.RequireReceiver);
 		}
 	}
 
@@ -166,11 +150,16 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return _go; } }
 		public Transform transform { get { return _go.transform; } }
-		public override string name { get { return _go.name; } set { _go.name = value; } }
+		public override string name { get { return _go.name; } }
 
 		public T GetComponent<T>() { return _go.GetComponent<T>(); }
-		public T[] GetComponentsInChildren<T>() { return _go.GetComponentsInChildren<T>(); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { _go.BroadcastMessage(methodName, null, options); }
+		// to its object and that object's active children
+		public void BroadcastMessage(string methodName, SendMessageOptions options)
+		{
+			List<GameObject> active = new List<GameObject>();
+			foreach (GameObject go in Engine.Tree(_go)) if (go.activeInHierarchy) active.Add(go);
+			Engine.Message(active, methodName, null, options);
+		}
 	}
 
 	public class Behaviour : Component
@@ -209,8 +198,7 @@ namespace UnityEngine
 			}
 		}
 		public Vector3 localScale { get { return _localScale; } set { _localScale = value; } }
-		public Quaternion rotation { get { return _rotation; } set { _rotation = value; } }
-		public Transform root { get { return _parent == null ? this : _parent.root; } }
+		public Quaternion rotation { get { return _rotation; } }
 
 		// setting the parent keeps the world position, as in the engine
 		public Transform parent

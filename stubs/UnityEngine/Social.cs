@@ -59,11 +59,11 @@ namespace UnityEngine.SocialPlatforms
 namespace UnityEngine.SocialPlatforms.GameCenter
 {
 	// placeholder: the iOS platform, unused in the Android build
-	public class GameCenterPlatform { }
+	internal class GameCenterPlatform { }
 }
 
 namespace UnityEngine.UI
 {
 	// placeholder: the UI system, unused by the scripts beyond their `using`
-	public abstract class Graphic : MonoBehaviour { }
+	internal class Graphic { }
 }
