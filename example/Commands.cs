@@ -9,7 +9,7 @@ public static class Commands
 {
     private const float FrameTime = 1f / 30f;
 
-    /// <summary>Runs one command line; false once the host should stop.</summary>
+    /// <summary>Runs one command line; false once the host should stop, also after the scripts quit.</summary>
     public static bool Run(string line)
     {
         string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
@@ -20,7 +20,9 @@ public static class Commands
         string rest = words.Length > 1 ? words[1] : string.Empty;
         switch (words[0])
         {
-            case "frames": HostDriver.Frames(int.Parse(rest), FrameTime); break;
+            case "frames":
+                for (int i = int.Parse(rest); i > 0 && !HostDriver.QuitRequested; i--) { HostDriver.Frames(1, FrameTime); }
+                break;
             case "key": HostDriver.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest)); break;
             case "tap": Tap(rest); break;
             case "send": Send(rest); break;
@@ -44,7 +46,7 @@ public static class Commands
             case "quit": return false;
             default: Console.WriteLine("unknown command: " + line); break;
         }
-        return true;
+        return !HostDriver.QuitRequested;
     }
 
     /// <summary>The object of that name, an active one first, also among inactive objects.</summary>

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 // The example host: plays the engine's part for the scripts. It registers a builder per scene, loads the
-// scene named on the command line, then reads commands from standard input, one a line, until quit.
+// scene named on the command line, then reads commands from standard input, one a line, until quit (also the scripts').
 public static class Program
 {
     public static void Main(string[] args)

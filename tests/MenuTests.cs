@@ -63,8 +63,6 @@ public class MenuTests : HostTest
         Assert.Contains("[Facebook] app event SkippableVideoShown", Output);
         Run("send appodeal showInterstitialOrVideo");
         Assert.Contains("[Appodeal] shown INTERSTITIAL", Output);
-        Run("send appodeal showInterstitial");
-        Assert.Contains("[Appodeal] nothing loaded to show for INTERSTITIAL", Output);
     }
 
     [Fact]
@@ -105,6 +103,9 @@ public class MenuTests : HostTest
     [Fact]
     public void WelcomeBackReviewPromptAndShrinkingText()
     {
+        // a second launch, the first one three hours ago
+        PlayerPrefs.SetInt("EtceteraReviewLaunches", 1);
+        PlayerPrefs.SetString("EtceteraReviewFirstLaunch", System.DateTime.UtcNow.AddHours(-3).ToString("s"));
         Run("load MainMenuScene", "frames 1", "alert No");
         Assert.Contains("[Log] minutes since last:", Output);
         Assert.Equal(System.DateTime.Today.ToShortDateString(), PlayerPrefs.GetString(WelcomeBack._WELCOMEBACKLASTLOGIN));

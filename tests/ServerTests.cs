@@ -31,6 +31,8 @@ public class ServerTests : HostTest
         Run("send Highscore OnAllTime");
         Assert.Equal("1. Bob 900 2. Ann 500 -", Text("place1", "name1", "score1", "place2", "name2", "score2", "place3"));
         Assert.True(Find("bestMatch").activeSelf);
+        Run("send Highscore OnLocal");
+        Assert.Equal(Color.white, Get<SpriteText>("name2").Color);
     }
 
     [Fact]
@@ -53,7 +55,9 @@ public class ServerTests : HostTest
     public void ServerDownShowsTheErrorAndStillTheLocalList()
     {
         _server.Stop();
-        Run("score Ann 500", "frames 90", "send Highscore OnAllTime", "frames 1");
+        Run("score Ann 500", "frames 90");
+        Assert.Equal("Ann", Text("name1"));
+        Run("send Highscore OnAllTime", "frames 1");
         Assert.Contains("Error loading scores", HostDriver.Labels);
         Assert.Equal(string.Empty, Text("name1"));
         Run("send Highscore OnLocal");

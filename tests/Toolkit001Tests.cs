@@ -124,6 +124,8 @@ public class Toolkit001Tests : HostTest
         Assert.Equal(VolumeControllerBehaviour._musicVolume, Get<AudioSource>("sound").volume);
         Assert.True(Get<AudioSource>("sound").isPlaying);
         Assert.False(Find("oneShot").activeSelf);
+        Run("send trigger OnTriggerEnter", "frames 31");
+        Assert.Equal(VolumeControllerBehaviour._musicVolume, Get<AudioSource>("sound").volume);
         Run("send trigger OnTriggerExit", "frames 31");
         Assert.Equal(0f, Get<AudioSource>("sound").volume);
         Assert.True(Find("trigger").activeSelf);
@@ -151,6 +153,7 @@ public class Toolkit001Tests : HostTest
         Assert.Equal(20f, Camera.main.transform.position.x);
         Run("send flipbook Forward", "frames 61", "send flipbook Backwards", "frames 30");
         Assert.InRange(Camera.main.transform.position.x, 20.1f, 39.9f);
+        Assert.Equal(10f, Camera.main.transform.position.z);
         Run("frames 31");
         Assert.Equal(20f, Camera.main.transform.position.x);
     }

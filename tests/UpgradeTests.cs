@@ -95,6 +95,9 @@ public class UpgradeTests : HostTest
         Assert.Equal("Thank you. You received 50 Coins", Text("thanks"));
         Assert.True(Find("thanks").activeSelf);
         Assert.True(Get<BoxCollider>("buy1").enabled);
+        Run("frames 20", "send chartboost PlayAd", "frames 1");
+        Assert.Equal(110, Saved(0)._coins);
+        Assert.Equal(2, Output.Split("[Appodeal] shown REWARDED_VIDEO").Length - 1);
 
         Object.DontDestroyOnLoad(Find("chartboost"));
         Run("load levelmap", "frames 1");
@@ -111,8 +114,6 @@ public class UpgradeTests : HostTest
         Appodeal_handler.Instance.onRewardedVideoFinished(1, "reward");
         Run("frames 1");
         Assert.Equal(50, Saved(0)._coins);
-        Run("send chartboost PlayAd", "frames 40", "send chartboost PlayAd", "frames 1");
-        Assert.Equal(100, Saved(0)._coins);
     }
 
     [Fact]

@@ -50,6 +50,7 @@ public class AudioControllerClass : MonoBehaviour
 
     public void FadeIn()
     {
+        _fader.SetTo(0);
         _fader.FadeTo(Mathf.Min(_maxVolume, VolumeControllerBehaviour._musicVolume), _fadeTime);
         _audioSource.volume = 0;
         if (!_audioSource.isPlaying)

@@ -39,7 +39,7 @@ public class FlipbookBehaviour : MonoBehaviour {
             // Restarting at 0 makes a move begun mid-move start from its new start position.
             _fader.SetTo(0);
             _fader.FadeTo(1, _moveSpeed);
-            _currentPosition = Camera.main.transform.position;
+            _currentPosition = Camera.main.transform.position - _cameraOffet;
             _nextPosition = _pages[_currentPage].transform.position;
         } else {
             LoadingIndicatorHelper.ShowIndicator("", "Loading...");
@@ -52,7 +52,7 @@ public class FlipbookBehaviour : MonoBehaviour {
             _currentPage--;
             _fader.SetTo(0);
             _fader.FadeTo(1, _moveSpeed);
-            _currentPosition = Camera.main.transform.position;
+            _currentPosition = Camera.main.transform.position - _cameraOffet;
             _nextPosition = _pages[_currentPage].transform.position;
         } else {
             LoadingIndicatorHelper.ShowIndicator("", "Loading...");

@@ -301,6 +301,9 @@ public class HighscoreBehaviour : MonoBehaviour
 				{
 					SpriteText placeText = this._textPlaces[i];
 					placeText.Text = (i + 1).ToString() + ".";
+					placeText.Color = Color.white;
+					this._textNames[i].Color = Color.white;
+					this._textScores[i].Color = Color.white;
 					if (i < this._localEntries.Count)
 					{
 						this._textNames[i].Text = this._localEntries[i]._name;
@@ -418,6 +421,7 @@ public class HighscoreBehaviour : MonoBehaviour
 		if (hs_get.error != null)
 		{
 			this._msg = "Error loading scores";
+			this.ChangeHighscore(this._highscoreSelection, this._matchHighscore);
 		}
 		else
 		{

@@ -159,12 +159,10 @@ public class GameServer
 		foreach (List<ScoreEntry> list in periods)
 		{
 			int at = list.FindIndex(e => e.Name == name && e.Score == score);
-			if (at < 0)
-			{
-				at = list.Count(e => e.Score > score);
-			}
-			sections.Add(Lines(list.Skip(Math.Max(0, at - Above)).Take(Rows)));
-			ranks.Add((at + 1).ToString());
+			int start = Math.Max(0, (at < 0 ? list.Count(e => e.Score > score) : at) - Above);
+			sections.Add(Lines(list.Skip(start).Take(Rows)));
+			// an absent entry is placed by the game after the Above rows, so its rank follows the list sent
+			ranks.Add((at < 0 ? start + Above + 1 : at + 1).ToString());
 		}
 		sections.Add("\r\n" + string.Join("\r\n", ranks) + "\r\n");
 		return string.Join("___SETTING___", sections);

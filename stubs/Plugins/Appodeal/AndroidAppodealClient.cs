@@ -1,6 +1,7 @@
 // Stand-in for the Appodeal Unity plugin (not the real SDK): the Android client, here a local ad network.
 // initialize caches the ad types asked for; cache loads a type and tells its listener; show plays a loaded ad
-// (Shown, then Finished for a rewarded video, then Closed) and empties it; with nothing loaded show returns false.
+// (Shown, then Finished for a rewarded video, then Closed), then loads that type again as cache does; with nothing
+// loaded show returns false.
 using System;
 using System.Collections.Generic;
 using AppodealAds.Unity.Api;
@@ -99,6 +100,7 @@ namespace AppodealAds.Unity.Android
                     _rewarded.onRewardedVideoFinished(RewardAmount, RewardCurrency);
                     _rewarded.onRewardedVideoClosed();
                 }
+                cache(t);
                 return true;
             }
             Console.WriteLine("[Appodeal] nothing loaded to show for " + Names(adTypes));
