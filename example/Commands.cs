@@ -20,9 +20,7 @@ public static class Commands
         string rest = words.Length > 1 ? words[1] : string.Empty;
         switch (words[0])
         {
-            case "frames":
-                for (int i = int.Parse(rest); i > 0 && !HostDriver.QuitRequested; i--) { HostDriver.Frames(1, FrameTime); }
-                break;
+            case "frames": HostDriver.Frames(int.Parse(rest), FrameTime); break;
             case "key": HostDriver.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest)); break;
             case "tap": Tap(rest); break;
             case "send": Send(rest); break;

@@ -13,10 +13,10 @@ namespace UnityEngine
 		// loads now, as Application.LoadLevel does at a frame's end
 		public static void LoadScene(string name) { Engine.LoadLevel(name); }
 
-		// n frames of that length each (unscaled; deltaTime = seconds * timeScale)
+		// n frames of that length each (unscaled; deltaTime = seconds * timeScale); none after the frame that quits
 		public static void Frames(int n, float seconds)
 		{
-			for (int i = 0; i < n; i++) Engine.Step(seconds);
+			for (int i = 0; i < n && !Application._quit; i++) Engine.Step(seconds);
 		}
 
 		// Input.GetKeyDown(key) is true during the next frame
