@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -64,6 +69,49 @@ public class ServerTests : HostTest
         Assert.Equal("Ann", Text("name1"));
         Run("key Escape", "frames 1");
         Assert.Equal("mainMenuScene", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void LocalTabShowsTheSavedListWhileTheServerIsSlow()
+    {
+        PlayerPrefs.SetString("default", "[{\"_name\":\"Bob\",\"_points\":900}]");
+        TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        Environment.SetEnvironmentVariable("WWW_REDIRECT", "127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port);
+        Run("load highscoreScene", "frames 1");
+        silent.Stop();
+        Assert.Equal("1. Bob 900 -", Text("place1", "name1", "score1", "name2"));
+    }
+
+    [Fact]
+    public void HighscoreGetScoresReadsTheListsOfTheServer()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        Environment.SetEnvironmentVariable("WWW_REDIRECT", "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+        string n = Environment.NewLine;
+        Task.Run(() => Answer(listener, "Ann;score:900" + n + n + "Bob;score:800" + n + n + "Cid;score:700" + n + n
+            + "Ann;score:900" + n + n + "Bob;score:800" + n + n + "Cid;score:700" + n));
+        Dictionary<HighscoreType, List<HighscoreSetting>> scores = new Highscore().GetScores("Ann", 900);
+        Assert.Equal("700", Assert.Single(scores[HighscoreType.EVER])._score);
+        Assert.Equal("Bob", Assert.Single(scores[HighscoreType.WEEKLY_MIDDLE])._name);
+    }
+
+    // Answers one request with that body, as a server of Highscore's format would.
+    private static void Answer(TcpListener listener, string body)
+    {
+        using (TcpClient client = listener.AcceptTcpClient())
+        {
+            StreamReader reader = new StreamReader(client.GetStream());
+            while (reader.ReadLine() != string.Empty)
+            {
+            }
+            using (StreamWriter writer = new StreamWriter(client.GetStream()))
+            {
+                writer.Write("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
+            }
+        }
+        listener.Stop();
     }
 
     [Fact]

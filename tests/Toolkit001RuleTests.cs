@@ -68,6 +68,11 @@ public class Toolkit001RuleTests : HostTest
             Assert.Equal(order[i], name);
             Assert.Equal(int.Parse(name.Substring(1)), points);
         }
+        string sixth;
+        int none;
+        saved.GetEntry(5, out sixth, out none);
+        Assert.Equal("-", sixth);
+        Assert.False(saved.AddEntry("y15", 15));
     }
 
     [Theory]

@@ -65,7 +65,8 @@ public class Highscore
     {
         LoggerManager.Info("GetScores");
 
-        GetWebsite(getScoreUrl);
+        IEnumerator _request = GetWebsite(getScoreUrl);
+        while (_request.MoveNext()) { }
 
         string _website = _siteContent;
 

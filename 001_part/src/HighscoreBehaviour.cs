@@ -115,6 +115,7 @@ public class HighscoreBehaviour : MonoBehaviour
 				_score = score.ToString()
 			});
 		}
+		this.ChangeHighscore(this._highscoreSelection, this.showMiddle);
 	}
 
 	private void OnTransmitHighscore()
@@ -426,7 +427,7 @@ public class HighscoreBehaviour : MonoBehaviour
 		else
 		{
 			byte[] bytes = hs_get.bytes;
-			string @string = Encoding.ASCII.GetString(bytes);
+			string @string = Encoding.UTF8.GetString(bytes);
 			try
 			{
 				scores[HighscoreType.LOCAL] = new List<HighscoreSetting>();

@@ -101,6 +101,10 @@ public class LocalHighscore
 				this._entries.Add(new LocalHighscore.Entry(name, points));
 			}
 		}
+		if (this._entries.Count > this._maxEntries)
+		{
+			this._entries.RemoveRange(this._maxEntries, this._entries.Count - this._maxEntries);
+		}
 		return true;
 	}
 
