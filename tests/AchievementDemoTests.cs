@@ -50,7 +50,9 @@ public class AchievementDemoTests : HostTest
     [Fact]
     public void DemoDrawsConnectionPointsSpawnsExplosionsAndScalesAndFadesBars()
     {
-        Run("load demo", "frames 1", "click fireball", "frames 1",
+        Run("load demo", "frames 1");
+        Assert.Equal(1f, Find("minionBar").transform.localScale.x);
+        Run("click fireball", "frames 1",
             "send minionBar SetPercentage 0.5", "send progressBar SetPercentage 0.5", "frames 1");
         Assert.Contains("[Vectrosity] donebla (Continuous, Weld, width 15): (0, 0, 0) -> (50, 0, 0) -> (50, 50, 0) -> (100, 50, 0)", Output);
         Assert.Contains("(0, 100, 0) -> (100, 100, 0) -> (100, 140, 0) -> (200, 140, 0)", Output);

@@ -37,6 +37,7 @@ public class LevelTests : HostTest
         Assert.Equal("die", Get<PackedSprite>("bunker").AnimName);
         Assert.NotNull(Find("levelLost(Clone)"));
         Assert.Equal(new[] { "level_start", "level_failed" }, Sounds());
+        Assert.Equal(VolumeControllerBehaviour._VOLMED, Find("TempAudio").GetComponent<AudioSource>().volume);
         Assert.Equal(new[] { 29, 1 }, new[] { Saved(0)._gas, Saved(0)._retries });
         Run("frames 245");
         Assert.Equal("StatisticsScene", Application.loadedLevelName);

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -31,6 +32,9 @@ public class UpgradeTests : HostTest
         Assert.Equal(1, Get<UIStateToggleBtn>("weapon0").StateNum);
         Assert.Equal(0, Get<PackedSprite>("iconWeapon").AnimIndex);
         Assert.Equal("Machine Gun", Text("header"));
+        System.Delegate refresh = (System.Delegate)typeof(EventBase<int>).GetField("_subscribers", BindingFlags.Instance | BindingFlags.NonPublic)
+            .GetValue(EventAggregator.GetEvent<UpgradeRequestRefresh>());
+        Assert.DoesNotContain(refresh.GetInvocationList(), d => d.Target is UpgradeOverlayButtonBehaviour item && !item.gameObject.activeInHierarchy);
     }
 
     [Fact]
@@ -47,6 +51,15 @@ public class UpgradeTests : HostTest
         Assert.Equal(150, saved._coins);
         Assert.Equal(1, saved._gas);
         Assert.Equal(1, saved._upgradeSettings.GetProperty(UpgradableType.SPECIALS_GRENADE).Value);
+    }
+
+    [Fact]
+    public void PropertiesMissingFromTheSlotGetDisabledButtons()
+    {
+        SaveSlot(0, "\"_level\":5,\"_coins\":300,\"_upgradeSettings\":{\"_upgradableProperties\":[{\"_propertyType\":0,\"Value\":2}]}");
+        Run("load UpgradeScene", "frames 1");
+        Assert.Equal("2 300", Text("info", "coins"));
+        Assert.False(Get<UIStateToggleBtn>("impact").controlIsEnabled);
     }
 
     // The grenade's first level costs 150 coins and 2 gas.

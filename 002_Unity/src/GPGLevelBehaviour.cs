@@ -90,6 +90,7 @@ public class GPGLevelBehaviour : MonoBehaviour
 
         #if UNITY_ANDROID == true
         EtceteraAndroidManager.alertButtonClickedEvent -= OngpgBackDone;
+        EtceteraAndroidManager.alertCancelledEvent -= OngpgBackCancelled;
         #endif
     }
 
@@ -98,6 +99,7 @@ public class GPGLevelBehaviour : MonoBehaviour
         
         #if UNITY_ANDROID == true
         EtceteraAndroidManager.alertButtonClickedEvent -= OngpgBackDone;
+        EtceteraAndroidManager.alertCancelledEvent -= OngpgBackCancelled;
         #endif
 
         if (param == Language.Get("Yes"))

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class HealthBarBehaviour : MonoBehaviour {
-	private float _percentage = 100;
+	private float _percentage = 1;
 	private Vector3 _startScale = Vector3.zero;
 	private float _timer = 0;
 	private float _fadeout = 0.9f;

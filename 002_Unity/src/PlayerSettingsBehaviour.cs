@@ -402,6 +402,7 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 
 	private void OngpgBackCancelled()
 	{
+		EtceteraAndroidManager.alertCancelledEvent -= new Action(this.OngpgBackCancelled);
 		this.ResumeGame();
 	}
 
@@ -452,6 +453,7 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 		this._gameWasPaused = MonobehaviourSingleton<LevelLoader>.Instance().IsPaused();
 		this.PauseGame();
 		EtceteraAndroidManager.alertButtonClickedEvent += new Action<string>(this.OnOnBackDone);
+		EtceteraAndroidManager.alertCancelledEvent += new Action(this.OnOnBackCancelled);
 		EtceteraAndroid.showAlert(Language.Get("Quit Level"), Language.Get("Do you really want to quit the level?"), Language.Get("Yes"), Language.Get("No"));
 	}
 
@@ -462,11 +464,17 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 		MonobehaviourSingleton<LevelLoader>.Instance().pauseGame(this._gameWasPaused);
 		// Unsubscribes on the first answer so later alerts do not reach this handler again.
 		EtceteraAndroidManager.alertButtonClickedEvent -= new Action<string>(this.OnOnBackDone);
+		EtceteraAndroidManager.alertCancelledEvent -= new Action(this.OnOnBackCancelled);
 		if (param == Language.Get("Yes"))
 		{
 			MonobehaviourSingleton<GlobalStatistics>.Instance().SaveStatistics();
 			Application.LoadLevel("UpgradeScene");
 		}
+	}
+
+	private void OnOnBackCancelled()
+	{
+		this.OnOnBackDone(string.Empty);
 	}
 
 	public void OnLowEnergyButton()

@@ -24,10 +24,10 @@ public class SoundManagerBehaviour : MonoBehaviour {
 	// Use this for initialization
 	public void Awake () {
 		if(_levelMusic != null) {
-			_levelMusic.volume = PlayerPrefs.GetFloat("_musicVolume", 0);
+			_levelMusic.volume = PlayerPrefs.GetFloat("_musicVolume", VolumeControllerBehaviour._VOLMED);
 		}
-		// With no saved value the effect volume is 0, and every effect plays silent.
-		_soundVolume = PlayerPrefs.GetFloat("_soundVolume", 0);
+		// With no saved value the volumes are medium, as in the volume settings.
+		_soundVolume = PlayerPrefs.GetFloat("_soundVolume", VolumeControllerBehaviour._VOLMED);
 		
 		foreach(SoundSetting sound in _sounds) {
 			// Entries with an empty id or no clip are skipped, so a clip-less setting never

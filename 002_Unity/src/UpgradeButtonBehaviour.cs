@@ -67,11 +67,13 @@ public class UpgradeButtonBehaviour : MonoBehaviour {
             if (needsMoreResources)
             {            
                 _notEnoughResourcesOverlay.gameObject.SetActive(true);
+                _costTextCoins.SetColor(_normalcolor);
+                _costTextCrystals.SetColor(_normalcolor);
                 if (prop.GetCoinCost() > _settings._coins)
                 {
                     _costTextCoins.SetColor(_outofmoneycolor);
                 }
-                else
+                if (prop.GetGasCost() > _settings._gas)
                 {
                     _costTextCrystals.SetColor(_outofmoneycolor);
                 }

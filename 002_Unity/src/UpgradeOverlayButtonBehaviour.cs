@@ -32,8 +32,6 @@ public class UpgradeOverlayButtonBehaviour : MonoBehaviour
 	{
 		_settings =  UpgradeHelper.GetPlayerSlotSettings();
 		_balanceSettings = BalanceManager.GetBalanceSettings();
-		// Also subscribed in OnEnable, so a refresh can reach this handler twice.
-		EventAggregator.GetEvent<UpgradeRequestRefresh>().Subscribe(OnRequestRefresh);
 		
 		OnRequestRefresh(0);
 	}

@@ -47,36 +47,36 @@ public class UpgradePropertyBehaviour : MonoBehaviour
 
         this._property = property;
 
-        int unlockLevel = BalanceManager.GetBalanceSettings()._upgrades.GetUnlockLevel(property._propertyType);
+        int unlockLevel = property != null ? BalanceManager.GetBalanceSettings()._upgrades.GetUnlockLevel(property._propertyType) : 0;
         
         enabled = (unlockLevel <= settings._level);
 
-        if (property._propertyType == UpgradableType.SPECIALS_GRENADE && DebugUnlocker._unlockSpell1a)
+        if (property != null && property._propertyType == UpgradableType.SPECIALS_GRENADE && DebugUnlocker._unlockSpell1a)
         {
             enabled = true;
         }
-        if (property._propertyType == UpgradableType.SPECIALS_POISON_GAS && DebugUnlocker._unlockSpell2a)
+        if (property != null && property._propertyType == UpgradableType.SPECIALS_POISON_GAS && DebugUnlocker._unlockSpell2a)
         {
             enabled = true;
         }
-        if (property._propertyType == UpgradableType.SPECIALS_TAZER && DebugUnlocker._unlockSpell3a)
+        if (property != null && property._propertyType == UpgradableType.SPECIALS_TAZER && DebugUnlocker._unlockSpell3a)
         {
             enabled = true;
         }
-        if (property._propertyType == UpgradableType.SPECIALS_ARTILLERY && DebugUnlocker._unlockSpell1b)
+        if (property != null && property._propertyType == UpgradableType.SPECIALS_ARTILLERY && DebugUnlocker._unlockSpell1b)
         {
             enabled = true;
         }
-        if (property._propertyType == UpgradableType.SPECIALS_POISON_STORM && DebugUnlocker._unlockSpell2b)
+        if (property != null && property._propertyType == UpgradableType.SPECIALS_POISON_STORM && DebugUnlocker._unlockSpell2b)
         {
             enabled = true;
         }
-        if (property._propertyType == UpgradableType.SPECIALS_LIGHTNING && DebugUnlocker._unlockSpell3b)
+        if (property != null && property._propertyType == UpgradableType.SPECIALS_LIGHTNING && DebugUnlocker._unlockSpell3b)
         {
             enabled = true;
         }
 
-        if (_unlockEffectPlayed == false && BalanceManager.GetBalanceSettings()._upgrades.GetIsNewlyUnlocked(property._propertyType, settings._level))
+        if (_unlockEffectPlayed == false && property != null && BalanceManager.GetBalanceSettings()._upgrades.GetIsNewlyUnlocked(property._propertyType, settings._level))
         {
             if (_storyManager == null)
             {// if we don't have a _storyManager then just play the effect, meaning calling play from the story manager is disabled
