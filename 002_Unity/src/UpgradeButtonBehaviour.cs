@@ -64,11 +64,11 @@ public class UpgradeButtonBehaviour : MonoBehaviour {
             Debug.Log("Upgrade : prop.GetGasCost() > settings._gas-->" + prop.GetGasCost() + " > " + _settings._gas);
             Debug.Log("Upgrade : needsMoreResources : " + needsMoreResources);
 
+            _costTextCoins.SetColor(_normalcolor);
+            _costTextCrystals.SetColor(_normalcolor);
             if (needsMoreResources)
             {            
                 _notEnoughResourcesOverlay.gameObject.SetActive(true);
-                _costTextCoins.SetColor(_normalcolor);
-                _costTextCrystals.SetColor(_normalcolor);
                 if (prop.GetCoinCost() > _settings._coins)
                 {
                     _costTextCoins.SetColor(_outofmoneycolor);
@@ -82,8 +82,6 @@ public class UpgradeButtonBehaviour : MonoBehaviour {
             else
             {
                 _notEnoughResourcesOverlay.gameObject.SetActive(false);
-                _costTextCoins.SetColor(_normalcolor);
-                _costTextCrystals.SetColor(_normalcolor);
             }
         }
         else
