@@ -66,7 +66,10 @@ public class Highscore
         LoggerManager.Info("GetScores");
 
         IEnumerator _request = GetWebsite(getScoreUrl);
-        while (_request.MoveNext()) { }
+        while (_request.MoveNext())
+        {
+            System.Threading.Thread.Sleep(200); // the 0.2 s that GetWebsite waits between checks
+        }
 
         string _website = _siteContent;
 
