@@ -9,7 +9,7 @@ public static partial class Scenes
     public static void RegisterAll()
     {
         RegisterMenu();
-        Register001();
+        RegisterToolkit();
         RegisterHighscore();
         RegisterDemo();
         RegisterLevel();

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
-// The game's server jobs (issue 5) against the server stand-in, started on a free loopback port for each test.
+// The game's server jobs against the server stand-in, started on a free loopback port for each test.
 public class ServerTests : HostTest
 {
     private readonly GameServer _server = new GameServer();

@@ -2,10 +2,10 @@ using System.Globalization;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The 001_part jobs, each run from its scene by the host's commands.</summary>
-public class Toolkit001Tests : HostTest
+/// <summary>The toolkit's jobs, each run from its scene by the host's commands.</summary>
+public class ToolkitTests : HostTest
 {
-    public Toolkit001Tests()
+    public ToolkitTests()
     {
         Run("load mainMenuScene");
     }

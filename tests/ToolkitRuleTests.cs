@@ -2,8 +2,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the 001_part jobs rest on.</summary>
-public class Toolkit001RuleTests : HostTest
+/// <summary>The rules that the toolkit's jobs rest on.</summary>
+public class ToolkitRuleTests : HostTest
 {
     [Theory]
     [InlineData(0f, 1f)]

@@ -1,9 +1,9 @@
 using UnityEngine;
 
-// The 001_part scenes: the main menu with its toolkit objects, the effects and the flipbook.
+// The toolkit's scenes: the main menu with its toolkit objects, the effects and the flipbook.
 public static partial class Scenes
 {
-    static void Register001()
+    static void RegisterToolkit()
     {
         HostDriver.RegisterScene("mainMenuScene", MainMenu);
         HostDriver.RegisterScene("effects", Effects);
