@@ -152,18 +152,16 @@ public class HighscoreBehaviour : MonoBehaviour
 
 	private void OnGUI()
 	{
-		Matrix4x4 matrix4x = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((float)Screen.width / 480f, (float)Screen.height / 320f, 1f));
-		GUI.matrix = matrix4x;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 480f, Screen.height / 320f, 1f));
 		if (this._highscoreSelection == 0)
 		{
 		}
 		else if (!this._highscoresLoaded)
 		{
-			Color color = GUI.color;
-			Color color2 = new Color(1f, 1f, 1f, this._alpha);
-			GUI.color = color2;
+			Color oldColor = GUI.color;
+			GUI.color = new Color(1f, 1f, 1f, this._alpha);
 			GUI.Label(new Rect(175f, 120f, 300f, 200f), this._msg, this._skin.label);
-			GUI.color = color;
+			GUI.color = oldColor;
 		}
 		else if (this._highscoresLoaded && this._loadedScores == null)
 		{
@@ -171,12 +169,11 @@ public class HighscoreBehaviour : MonoBehaviour
 		}
 		if (HighscoreBehaviour._action == 1)
 		{
-			Color color3 = GUI.color;
-			Color color4 = new Color(1f, 1f, 1f, this._alpha);
-			GUI.color = color4;
+			Color oldColor = GUI.color;
+			GUI.color = new Color(1f, 1f, 1f, this._alpha);
 			GUI.Label(new Rect(205f, 140f, 300f, 200f), "Posting", this._skin.label);
 			GUI.Label(new Rect(215f, 160f, 300f, 200f), "Highscore", this._skin.label);
-			GUI.color = color3;
+			GUI.color = oldColor;
 		}
 	}
 
@@ -254,8 +251,7 @@ public class HighscoreBehaviour : MonoBehaviour
 		{
 			if (showMiddle)
 			{
-				int num = highscoreSelection;
-				switch (num)
+				switch (highscoreSelection)
 				{
 				case 0:
 					this._buttonLocal.Color = Color.black;
@@ -276,8 +272,7 @@ public class HighscoreBehaviour : MonoBehaviour
 			}
 			else
 			{
-				int num = highscoreSelection;
-				switch (num)
+				switch (highscoreSelection)
 				{
 				case 0:
 					this._buttonLocal.Color = Color.black;
@@ -365,20 +360,10 @@ public class HighscoreBehaviour : MonoBehaviour
 		LoggerManager.Info("AddScore");
 		this._msg = "Adding Scores";
 		string secretKey = "YOUR_SECRET_KEY";
-		string text = "http://highscores.example/unitytest/moorhase/addscore.php?";
-		string text2 = Highscore.CalculateMD5(name + score + secretKey);
-		text2 = text2.ToLower();
-		string text3 = string.Concat(new string[]
-		{
-			text,
-			"name=",
-			WWW.EscapeURL(name),
-			"&score=",
-			score,
-			"&hash=",
-			text2
-		});
-		WWW hs_get = new WWW(text3);
+		string addScoreUrl = "http://highscores.example/unitytest/moorhase/addscore.php?";
+		string hash = Highscore.CalculateMD5(name + score + secretKey);
+		hash = hash.ToLower();
+		WWW hs_get = new WWW(addScoreUrl + "name=" + WWW.EscapeURL(name) + "&score=" + score + "&hash=" + hash);
 		LoggerManager.Info("Getting WWW");
 		while (!hs_get.isDone)
 		{
@@ -405,15 +390,7 @@ public class HighscoreBehaviour : MonoBehaviour
 	{
 		LoggerManager.Info("GetScores");
 		this._msg = "Getting Scores";
-		string scoreUrl = string.Concat(new string[]
-		{
-			this._highscoreURL,
-			"?name=",
-			WWW.EscapeURL(name),
-			"&score=",
-			score
-		});
-		WWW hs_get = new WWW(scoreUrl);
+		WWW hs_get = new WWW(this._highscoreURL + "?name=" + WWW.EscapeURL(name) + "&score=" + score);
 		while (!hs_get.isDone)
 		{
 			yield return new WaitForSeconds(0.2f);
@@ -426,8 +403,7 @@ public class HighscoreBehaviour : MonoBehaviour
 		}
 		else
 		{
-			byte[] bytes = hs_get.bytes;
-			string @string = Encoding.UTF8.GetString(bytes);
+			string content = Encoding.UTF8.GetString(hs_get.bytes);
 			try
 			{
 				scores[HighscoreType.LOCAL] = new List<HighscoreSetting>();
@@ -437,26 +413,25 @@ public class HighscoreBehaviour : MonoBehaviour
 				scores[HighscoreType.TODAY_MIDDLE] = new List<HighscoreSetting>();
 				scores[HighscoreType.WEEKLY_MIDDLE] = new List<HighscoreSetting>();
 				scores[HighscoreType.EVER_MIDDLE] = new List<HighscoreSetting>();
-				string[] array = @string.Split(new string[]
+				string[] lists = content.Split(new string[]
 				{
 					"___SETTING___"
 				}, StringSplitOptions.RemoveEmptyEntries);
 				for (int i = 0; i < 6; i++)
 				{
-					string value = array[i];
-					string[] array2 = value.Split(new string[]
+					string[] lines = lists[i].Split(new string[]
 					{
 						"\r\n"
 					}, StringSplitOptions.RemoveEmptyEntries);
-					for (int j = 0; j < array2.Length; j++)
+					for (int j = 0; j < lines.Length; j++)
 					{
 						HighscoreSetting highscoreSetting = new HighscoreSetting();
-						string[] array3 = array2[j].Split(new string[]
+						string[] parts = lines[j].Split(new string[]
 						{
 							";score:"
 						}, StringSplitOptions.None);
-						highscoreSetting._name = array3[0];
-						highscoreSetting._score = array3[1];
+						highscoreSetting._name = parts[0];
+						highscoreSetting._score = parts[1];
 						if (i == 0)
 						{
 							scores[HighscoreType.TODAY].Add(highscoreSetting);
@@ -485,41 +460,41 @@ public class HighscoreBehaviour : MonoBehaviour
 				}
 				if (this._matchHighscore)
 				{
-					string[] array4 = @string.Split(new string[]
+					string[] allLines = content.Split(new string[]
 					{
 						"\r\n"
 					}, StringSplitOptions.RemoveEmptyEntries);
-					string text = array4[array4.Length - 3];
-					string text2 = array4[array4.Length - 2];
-					string text3 = array4[array4.Length - 1];
-					this.SetHighscoreMatch(text, scores[HighscoreType.TODAY_MIDDLE]);
-					this.SetHighscoreMatch(text2, scores[HighscoreType.WEEKLY_MIDDLE]);
-					this.SetHighscoreMatch(text3, scores[HighscoreType.EVER_MIDDLE]);
+					string todayMatch = allLines[allLines.Length - 3];
+					string weeklyMatch = allLines[allLines.Length - 2];
+					string everMatch = allLines[allLines.Length - 1];
+					this.SetHighscoreMatch(todayMatch, scores[HighscoreType.TODAY_MIDDLE]);
+					this.SetHighscoreMatch(weeklyMatch, scores[HighscoreType.WEEKLY_MIDDLE]);
+					this.SetHighscoreMatch(everMatch, scores[HighscoreType.EVER_MIDDLE]);
 				}
 				this._highscoresLoaded = true;
 				this.ChangeHighscore(this._highscoreSelection, this._matchHighscore);
 			}
 			catch (Exception exc)
 			{
-				this._msg = this._msg + exc.Message + ": " + exc.Source + "\n " + exc.StackTrace.ToString();
+				this._msg = this._msg + exc.Message + ": " + exc.Source + "\n " + exc.StackTrace;
 			}
 		}
 	}
 
 	private void SetHighscoreMatch(string match, List<HighscoreSetting> settings)
 	{
-		int num = 3;
+		int postedIndex = 3;
 		for (int i = 0; i < settings.Count; i++)
 		{
 			if (settings[i]._name == HighscoreBehaviour._nameToAdd && settings[i]._score == HighscoreBehaviour._scoreToAdd)
 			{
-				num = i;
+				postedIndex = i;
 				break;
 			}
 		}
 		for (int j = 0; j < settings.Count; j++)
 		{
-			settings[j]._position = (j + int.Parse(match) - num).ToString();
+			settings[j]._position = (j + int.Parse(match) - postedIndex).ToString();
 		}
 	}
 }
