@@ -98,26 +98,26 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 	{
 		// While replaying the previous level, the saved level has already moved one ahead, so the
 		// displayed level and the refill cost use the level before it.
-		int num = UpgradeHelper.GetPlayerSlotSettings()._level;
+		int level = UpgradeHelper.GetPlayerSlotSettings()._level;
 		if (LevelLoadHelper._playPreviousLevel)
 		{
-			num--;
+			level--;
 		}
-		this._levelText.Text = string.Empty + num;
+		this._levelText.Text = string.Empty + level;
 		MonobehaviourSingleton<LevelStatistics>.Instance().Reset();
 		this._bunker = MonobehaviourSingleton<LevelLoader>.Instance().getCar().GetComponent<BunkerBehaviour>();
 		EventAggregator.GetEvent<PlaySoundEvent>().Publish("level_start");
 		this._spellSlots = MonobehaviourSingleton<LevelLoader>.Instance().GetSpellSlots();
 		// Refill cost grows with the level number, with a steeper divisor past level 60 and again
 		// past 70. Example: level 50 costs 15, level 63 costs 17, level 80 costs 20.
-		this._crystalRechargeCost = 10 + num / 10;
-		if (num > 60)
+		this._crystalRechargeCost = 10 + level / 10;
+		if (level > 60)
 		{
-			this._crystalRechargeCost = 10 + num / 9;
+			this._crystalRechargeCost = 10 + level / 9;
 		}
-		if (num > 70)
+		if (level > 70)
 		{
-			this._crystalRechargeCost = 10 + num / 8;
+			this._crystalRechargeCost = 10 + level / 8;
 		}
 		this.UpdateValues(0, 0);
 		// Snapshot of the global kill count, so a loss can tell whether anything was killed during
@@ -128,12 +128,12 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 	public void OnEnable()
 	{
 		// Subscribes only while this object is enabled; OnDisable removes the same handler.
-		EventAggregator.GetEvent<CloseBuyMenu>().Subscribe(new EventBase<int>.EventAction(this.OnCloseBuyMenu));
+		EventAggregator.GetEvent<CloseBuyMenu>().Subscribe(this.OnCloseBuyMenu);
 	}
 
 	public void OnDisable()
 	{
-		EventAggregator.GetEvent<CloseBuyMenu>().Unsubscribe(new EventBase<int>.EventAction(this.OnCloseBuyMenu));
+		EventAggregator.GetEvent<CloseBuyMenu>().Unsubscribe(this.OnCloseBuyMenu);
 	}
 
 	public void Update()
@@ -172,7 +172,7 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 		this._regenerationTimer += Time.deltaTime;
 		// Regeneration rate is 5 energy per second per specials level, capped at start energy;
 		// with specials level 0 there is no regeneration.
-		this._energy = Mathf.Min(this._startEnergy, this._energy + (float)this._specialsLevel * Time.deltaTime * 5f);
+		this._energy = Mathf.Min(this._startEnergy, this._energy + this._specialsLevel * Time.deltaTime * 5f);
 		this._energyBar.SetPercentage(this._energy / this._startEnergy);
 		// Button swaps and spell-slot checks run at most every 0.2 seconds, not on every frame.
 		if (this._regenerationTimer >= 0.2f)
@@ -230,21 +230,21 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 	public void DoDamage(float damage)
 	{
 		this._life -= damage;
-		float num = this._life / this._startLife;
-		if (num < 0f)
+		float lifeRatio = this._life / this._startLife;
+		if (lifeRatio < 0f)
 		{
-			num = 0f;
+			lifeRatio = 0f;
 		}
-		this._lifeBar.SetPercentage(num);
+		this._lifeBar.SetPercentage(lifeRatio);
 		// Loss triggers only when the ratio was clamped to exactly zero, so any damage that takes
 		// life to zero or below ends the game.
-		if (num == 0f)
+		if (lifeRatio == 0f)
 		{
 			this.GameLost();
 		}
 		// Bunker damage is given as a percentage lost, 0 to 100. Example: 25 life left out of 100
 		// gives 75.
-		this._bunker.SetDamage(100f - num * 100f);
+		this._bunker.SetDamage(100f - lifeRatio * 100f);
 	}
 
 	public void ReduceEnergy(float reduction)
@@ -307,7 +307,6 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 		}
 		MonobehaviourSingleton<GlobalStatistics>.Instance().incLevelSuccess();
 		this.GameFinished();
-		yield break;
 	}
 
 	private void GameFinished()
@@ -329,14 +328,7 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 		this._coinsText.Text = string.Empty + (UpgradeHelper.GetPlayerSlotSettings()._coins + this._gainedCoins);
 		// Shows the current crystal total followed by the refill cost in parentheses, for example
 		// "23 (15)".
-		this._crystalsText.Text = string.Concat(new object[]
-		{
-			string.Empty,
-			UpgradeHelper.GetPlayerSlotSettings()._gas + this._gainedCrystals,
-			" (",
-			this._crystalRechargeCost,
-			")"
-		});
+		this._crystalsText.Text = string.Empty + (UpgradeHelper.GetPlayerSlotSettings()._gas + this._gainedCrystals) + " (" + this._crystalRechargeCost + ")";
 		// The crystal count turns the low-crystal color when saved plus gained crystals cannot pay
 		// one refill.
 		if (UpgradeHelper.GetPlayerSlotSettings()._gas + this._gainedCrystals >= this._crystalRechargeCost)
@@ -396,13 +388,13 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 			return;
 		}
 		this.PauseGame();
-		EtceteraAndroidManager.alertCancelledEvent += new Action(this.OngpgBackCancelled);
+		EtceteraAndroidManager.alertCancelledEvent += this.OnShareScreenshotCancelled;
 		EtceteraAndroid.showAlert(Language.Get("Take Screenshot"), Language.Get("Do you want to take a scrennshot and share it on Facebook?"), Language.Get("Yes"), Language.Get("No"));
 	}
 
-	private void OngpgBackCancelled()
+	private void OnShareScreenshotCancelled()
 	{
-		EtceteraAndroidManager.alertCancelledEvent -= new Action(this.OngpgBackCancelled);
+		EtceteraAndroidManager.alertCancelledEvent -= this.OnShareScreenshotCancelled;
 		this.ResumeGame();
 	}
 
@@ -435,7 +427,6 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 		UnityEngine.Object.Instantiate(this._levelSuccessParticles, new Vector3(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f), -20f), Quaternion.identity);
 		yield return new WaitForSeconds(0.25f);
 		UnityEngine.Object.Instantiate(this._levelSuccessParticles, new Vector3(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f), -20f), Quaternion.identity);
-		yield break;
 	}
 
 	public System.Collections.IEnumerator DoLevelStart()
@@ -445,26 +436,25 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 		yield return new WaitForSeconds(this._waitTimeBeforeLevelLoad);
 		LoadingIndicatorHelper.ShowIndicator(string.Empty, "Loading...");
 		Application.LoadLevel("StatisticsScene");
-		yield break;
 	}
 
 	public void OnBackButton()
 	{
 		this._gameWasPaused = MonobehaviourSingleton<LevelLoader>.Instance().IsPaused();
 		this.PauseGame();
-		EtceteraAndroidManager.alertButtonClickedEvent += new Action<string>(this.OnOnBackDone);
-		EtceteraAndroidManager.alertCancelledEvent += new Action(this.OnOnBackCancelled);
+		EtceteraAndroidManager.alertButtonClickedEvent += this.OnBackDone;
+		EtceteraAndroidManager.alertCancelledEvent += this.OnBackCancelled;
 		EtceteraAndroid.showAlert(Language.Get("Quit Level"), Language.Get("Do you really want to quit the level?"), Language.Get("Yes"), Language.Get("No"));
 	}
 
-	private void OnOnBackDone(string param)
+	private void OnBackDone(string param)
 	{
 		// Restores the pause state from before the dialog, so a game that was already paused stays
 		// paused after "No".
 		MonobehaviourSingleton<LevelLoader>.Instance().pauseGame(this._gameWasPaused);
 		// Unsubscribes on the first answer so later alerts do not reach this handler again.
-		EtceteraAndroidManager.alertButtonClickedEvent -= new Action<string>(this.OnOnBackDone);
-		EtceteraAndroidManager.alertCancelledEvent -= new Action(this.OnOnBackCancelled);
+		EtceteraAndroidManager.alertButtonClickedEvent -= this.OnBackDone;
+		EtceteraAndroidManager.alertCancelledEvent -= this.OnBackCancelled;
 		if (param == Language.Get("Yes"))
 		{
 			MonobehaviourSingleton<GlobalStatistics>.Instance().SaveStatistics();
@@ -472,9 +462,9 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 		}
 	}
 
-	private void OnOnBackCancelled()
+	private void OnBackCancelled()
 	{
-		this.OnOnBackDone(string.Empty);
+		this.OnBackDone(string.Empty);
 	}
 
 	public void OnLowEnergyButton()
@@ -491,14 +481,14 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 	{
 		// Does nothing when energy is already full, using a 0.05 tolerance so a nearly full float
 		// bar does not cost crystals.
-		if ((double)this._energy + 0.05 >= (double)this._startEnergy)
+		if (this._energy + 0.05 >= this._startEnergy)
 		{
 			return;
 		}
-		int num = UpgradeHelper.GetPlayerSlotSettings()._gas;
+		int gas = UpgradeHelper.GetPlayerSlotSettings()._gas;
 		// Same test as HasEnoughChemicals, written as "below cost": saved gas plus crystals gained
 		// this level must reach the refill cost.
-		if (num + this._gainedCrystals <= this._crystalRechargeCost - 1)
+		if (gas + this._gainedCrystals <= this._crystalRechargeCost - 1)
 		{
 			RemoteEventLogger.LogEvent("DinoDefender", "info", "Player needs to buy Crystals for Bunker Energy", UpgradeHelper.GetPlayerSlotSettings()._level.ToString(), SystemInfo.deviceUniqueIdentifier);
 			Facebook_Events.Instance.LogEvent("DinoDefender", "info", "Player needs to buy Crystals for Bunker Energy", UpgradeHelper.GetPlayerSlotSettings()._level.ToString(), SystemInfo.deviceUniqueIdentifier);
@@ -547,25 +537,24 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 
 	public void OnGUI()
 	{
-		float num = this._life / this._startLife;
+		float lifeRatio = this._life / this._startLife;
 		// Overlay alpha is 0 until life drops below 30% of start life, then rises linearly to 1 at
 		// zero life. Example: at 15% life, 1 - 0.15 - 0.7 = 0.15, and 0.15 / 0.3 = 0.5 alpha.
-		float num2 = Math.Max(0f, 1f - num - 0.7f) / 0.3f;
-		if (num2 > 0.01f)
+		float alpha = Math.Max(0f, 1f - lifeRatio - 0.7f) / 0.3f;
+		if (alpha > 0.01f)
 		{
 			// Pulses the overlay between 0.55 and 1.15 times its alpha using the low-life timer,
 			// which Update advances every frame.
-			num2 *= Mathf.Sin(this._lowLifeTimer * 0.5f) * 0.3f + 0.85f;
-			Color color = GUI.color;
-			GUI.color = new Color(1f, 1f, 1f, num2);
-			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this._lowLifeTexture);
-			GUI.color = color;
+			alpha *= Mathf.Sin(this._lowLifeTimer * 0.5f) * 0.3f + 0.85f;
+			Color oldColor = GUI.color;
+			GUI.color = new Color(1f, 1f, 1f, alpha);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this._lowLifeTexture);
+			GUI.color = oldColor;
 		}
-		Matrix4x4 matrix = GUI.matrix;
+		Matrix4x4 oldMatrix = GUI.matrix;
 		// Debug buttons are laid out on a 480x320 virtual screen and scaled to the real
 		// resolution; the earlier matrix is restored afterwards.
-		Matrix4x4 matrix2 = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((float)Screen.width / 480f, (float)Screen.height / 320f, 1f));
-		GUI.matrix = matrix2;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 480f, Screen.height / 320f, 1f));
 		if (GardaDexDebugSettings._isDebug && this._showCheatMenu)
 		{
 			if (!this._showDebugGUI)
@@ -591,6 +580,6 @@ public class PlayerSettingsBehaviour : MonobehaviourSingleton<PlayerSettingsBeha
 				}
 			}
 		}
-		GUI.matrix = matrix;
+		GUI.matrix = oldMatrix;
 	}
 }
