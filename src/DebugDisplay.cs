@@ -70,7 +70,7 @@ public class DebugDisplay : MonoBehaviour
     /// <summary>
     /// Logs a log message.
     /// </summary>
-    /// <param name="subtype">lies descriptive name for the message type. In the inspector of the DebugDisplay
+    /// <param name="subtype">a descriptive name for the message type. In the inspector of the DebugDisplay
     /// object, one can turn on and off different log message types by using <code>subtype</code>
     /// </param>
     /// <param name="msg">The message that should be logged.</param>
@@ -93,7 +93,7 @@ public class DebugDisplay : MonoBehaviour
     /// <summary>
     /// Logs a warning message.
     /// </summary>
-    /// <param name="subtype">lies descriptive name for the message type. In the inspector of the DebugDisplay
+    /// <param name="subtype">a descriptive name for the message type. In the inspector of the DebugDisplay
     /// object, one can turn on and off different log message types by using <code>subtype</code>
     /// </param>
     /// <param name="msg">The message that should be logged.</param>
@@ -116,7 +116,7 @@ public class DebugDisplay : MonoBehaviour
     /// <summary>
     /// Logs an error message
     /// </summary>
-    /// <param name="subtype">lies descriptive name for the message type. In the inspector of the DebugDisplay
+    /// <param name="subtype">a descriptive name for the message type. In the inspector of the DebugDisplay
     /// object, one can turn on and off different log message types by using <code>subtype</code>
     /// </param>
     /// <param name="msg">The message that should be logged.</param>
@@ -139,7 +139,7 @@ public class DebugDisplay : MonoBehaviour
     /// <summary>
     /// Logs a fatal error message.
     /// </summary>
-    /// <param name="subtype">lies descriptive name for the message type. In the inspector of the DebugDisplay
+    /// <param name="subtype">a descriptive name for the message type. In the inspector of the DebugDisplay
     /// object, one can turn on and off different log message types by using <code>subtype</code>
     /// </param>
     /// <param name="msg">The message that should be logged.</param>
@@ -169,7 +169,7 @@ public class DebugDisplay : MonoBehaviour
     /// <summary>
     /// Logs a message
     /// </summary>
-    /// <param name="subType">lies descriptive name for the message type. In the inspector of the DebugDisplay
+    /// <param name="subType">a descriptive name for the message type. In the inspector of the DebugDisplay
     /// object, one can turn on and off different log message types by using <code>subType</code>
     /// </param>
     /// <param name="msg">The message that should be logged.</param>

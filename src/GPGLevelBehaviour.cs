@@ -77,29 +77,29 @@ public class GPGLevelBehaviour : MonoBehaviour
         if (!GPGS_Handler.Instance.isSignedIn && Application.internetReachability != NetworkReachability.NotReachable)
         {
             #if UNITY_ANDROID == true
-            EtceteraAndroidManager.alertCancelledEvent += OngpgBackCancelled;
-            EtceteraAndroidManager.alertButtonClickedEvent += OngpgBackDone;
+            EtceteraAndroidManager.alertCancelledEvent += OnSignInCancelled;
+            EtceteraAndroidManager.alertButtonClickedEvent += OnSignInDone;
             EtceteraAndroid.showAlert(Language.Get("Google Play Game Services"), Language.Get("Do you want to sign in to enable highscores and Trophies?"), Language.Get("Yes"), Language.Get("No"));
             #endif
 
         }
     }
 
-    private static void OngpgBackCancelled()
+    private static void OnSignInCancelled()
     {
 
         #if UNITY_ANDROID == true
-        EtceteraAndroidManager.alertButtonClickedEvent -= OngpgBackDone;
-        EtceteraAndroidManager.alertCancelledEvent -= OngpgBackCancelled;
+        EtceteraAndroidManager.alertButtonClickedEvent -= OnSignInDone;
+        EtceteraAndroidManager.alertCancelledEvent -= OnSignInCancelled;
         #endif
     }
 
-    private static void OngpgBackDone(string param)
+    private static void OnSignInDone(string param)
     {
         
         #if UNITY_ANDROID == true
-        EtceteraAndroidManager.alertButtonClickedEvent -= OngpgBackDone;
-        EtceteraAndroidManager.alertCancelledEvent -= OngpgBackCancelled;
+        EtceteraAndroidManager.alertButtonClickedEvent -= OnSignInDone;
+        EtceteraAndroidManager.alertCancelledEvent -= OnSignInCancelled;
         #endif
 
         if (param == Language.Get("Yes"))

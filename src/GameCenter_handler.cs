@@ -9,8 +9,8 @@ public class GameCenter_handler : MonoBehaviour
 {
     private static GameCenter_handler _instance;
 
-    List<string> AchievmentsiOS;
-    List<string> AchievmentsAndroid;
+    List<string> AchievementsiOS;
+    List<string> AchievementsAndroid;
 
     bool lollipopE500;
     bool lollipopsE1000;
@@ -186,7 +186,7 @@ public class GameCenter_handler : MonoBehaviour
         isGameCenterLoaded = true;
         // The list is rebuilt on every load, so a later load replaces the earlier result. The
         // flags it drives are only ever set to true and are never cleared.
-        AchievmentsAndroid = new List<string>();
+        AchievementsAndroid = new List<string>();
         // A null array leaves the list empty and returns before SwitchBoolsAndroid. Flags that
         // were already set stay as they are.
         if (obj == null)
@@ -198,7 +198,7 @@ public class GameCenter_handler : MonoBehaviour
             // increments in the activity methods.
             if (achievement.completed)
             {
-                AchievmentsAndroid.Add(achievement.id);
+                AchievementsAndroid.Add(achievement.id);
             }
         }
         // This runs after the list is fully built, so each completed id sets its flag once.
@@ -213,14 +213,14 @@ public class GameCenter_handler : MonoBehaviour
     private void SwitchBoolsAndroid()
     {
         // Guards against a call made before any achievement load has created the list.
-        if (AchievmentsAndroid == null)
+        if (AchievementsAndroid == null)
             return;
 
-        foreach (string achievmentTitle in AchievmentsAndroid)
+        foreach (string achievementId in AchievementsAndroid)
         {
             // Each case must use the same id as the IncrementAchievement call for that tier. If
             // they differ, the tier is never marked complete and keeps being incremented.
-            switch (achievmentTitle)
+            switch (achievementId)
             {
                 case "CgkIx-WSpKoFEAIQAg":
                     lollipopE500 = true;
@@ -413,7 +413,7 @@ public class GameCenter_handler : MonoBehaviour
         isGameCenterLoaded = true;
         // A fresh list on each load. As on the other path, a null result still sets
         // isGameCenterLoaded and leaves the flags as they are.
-        AchievmentsiOS = new List<string>();
+        AchievementsiOS = new List<string>();
         if (obj == null)
             return;
 
@@ -422,7 +422,7 @@ public class GameCenter_handler : MonoBehaviour
         {
             if (achievement.completed)
             {
-                AchievmentsiOS.Add(achievement.id);
+                AchievementsiOS.Add(achievement.id);
 
             }
         }
@@ -436,15 +436,15 @@ public class GameCenter_handler : MonoBehaviour
     /// </summary>
     private void SwitchBools()
     {
-        if (AchievmentsiOS == null)
+        if (AchievementsiOS == null)
             return;
 
         // Duplicate ids are harmless, because each case only sets a flag to true.
-        foreach (string achievmentTitle in AchievmentsiOS)
+        foreach (string achievementId in AchievementsiOS)
         {
             // The case strings must match the ids registered for the game exactly. Matching is
             // case-sensitive and uses no trimming.
-            switch (achievmentTitle)
+            switch (achievementId)
             {
                 case "LollipopsE500":
                     lollipopE500 = true;

@@ -23,31 +23,31 @@ public class LogBuyBehaviour : MonoBehaviour
 		string hash = Highscore.CalculateMD5(orderId + productId + purchaseTime + secretKey);
 		hash = hash.ToLower();
 
-		string requestAdUrl = EventUrl;
+		string requestUrl = EventUrl;
 
-		requestAdUrl += "?orderId=" + WWW.EscapeURL(orderId);
-		requestAdUrl += "&packageName=" + WWW.EscapeURL(packageName);
-		requestAdUrl += "&productId=" + WWW.EscapeURL(productId);
-		requestAdUrl += "&purchaseTime=" + WWW.EscapeURL(purchaseTime);
-		requestAdUrl += "&signature=" + WWW.EscapeURL(signature);
+		requestUrl += "?orderId=" + WWW.EscapeURL(orderId);
+		requestUrl += "&packageName=" + WWW.EscapeURL(packageName);
+		requestUrl += "&productId=" + WWW.EscapeURL(productId);
+		requestUrl += "&purchaseTime=" + WWW.EscapeURL(purchaseTime);
+		requestUrl += "&signature=" + WWW.EscapeURL(signature);
 		
-        requestAdUrl += "&action=save";
-		requestAdUrl += "&secretKey=" + WWW.EscapeURL(hash);
+        requestUrl += "&action=save";
+		requestUrl += "&secretKey=" + WWW.EscapeURL(hash);
 
-		WWW hs_get = new WWW (requestAdUrl);
+		WWW request = new WWW (requestUrl);
 		
-        while (!hs_get.isDone) 
+        while (!request.isDone) 
         {
 			yield return new WaitForSeconds(.2f);
 		}
 		
-        if (hs_get.error != null) 
+        if (request.error != null) 
         {
 			Debug.LogWarning("Error logging");
 		}
         else 
         {
-            Debug.Log(hs_get.text);
+            Debug.Log(request.text);
             Debug.Log("Logging done");
 		}
         

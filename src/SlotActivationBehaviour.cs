@@ -79,13 +79,13 @@ public class SlotActivationBehaviour : MonoBehaviour
     }
 
 
-    void OnDeleteSlot(string buttonTest)
+    void OnDeleteSlot(string buttonText)
     {
         EtceteraAndroidManager.alertButtonClickedEvent -= OnDeleteSlot;
         EtceteraAndroidManager.alertCancelledEvent -= OnDeleteSlotCancelled;
 
         // Must match the alert's "Yes" button label exactly.
-        if (buttonTest == "Yes")
+        if (buttonText == "Yes")
         {
             LoggerManager.Info("Deleting slot");
             PlayerSettingsManagerBehaviour settingsManager = (PlayerSettingsManagerBehaviour)FindObjectOfType(typeof(PlayerSettingsManagerBehaviour));

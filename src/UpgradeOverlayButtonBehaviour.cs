@@ -104,7 +104,7 @@ public class UpgradeOverlayButtonBehaviour : MonoBehaviour
 	/// Saves the choice, redraws all buttons, then closes the overlay; the selected flag is not
 	/// used.
 	/// </summary>
-	private void SetSelecteed(bool selected)
+	private void SetSelected(bool selected)
 	{
 		switch(_type)
 		{
@@ -175,6 +175,6 @@ public class UpgradeOverlayButtonBehaviour : MonoBehaviour
 			EventAggregator.GetEvent<CloseOverlayEvent>().Publish(0);
 		}
 		else
-			SetSelecteed(true);
+			SetSelected(true);
 	}
 }

@@ -19,17 +19,17 @@ public class WelcomeBack : MonoBehaviour {
 
 		// lastTime stays DateTime.MinValue when nothing is saved or parsing fails, so the first
 		// run gives a very large difference.
-		double calender_Diff = (today - lastTime).TotalMinutes;
-		// This is a count of days, not minutes. For example, 4320 / 60 / 24 = 3.
-		double minutesAgo = (calender_Diff / 60) / 24;
+		double minutesSinceLast = (today - lastTime).TotalMinutes;
+		// For example, 4320 / 60 / 24 = 3.
+		double daysSinceLast = (minutesSinceLast / 60) / 24;
 
 		/*hack to prevent startday 32 on Android causes wrong result */
-		if (minutesAgo < 100 && minutesAgo > 15)
-			minutesAgo = 15;
+		if (daysSinceLast < 100 && daysSinceLast > 15)
+			daysSinceLast = 15;
 
 
 
-		Debug.Log("minutes since last: " + calender_Diff);
+		Debug.Log("minutes since last: " + minutesSinceLast);
 
 		PlayerPrefs.SetString(_WELCOMEBACKLASTLOGIN, today.ToShortDateString());
 		PlayerPrefs.Save();
