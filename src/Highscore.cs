@@ -55,10 +55,7 @@ public class Highscore
 
         LoggerManager.Info("hash: " + hash);
 
-        string _posted = _siteContent;
-
-
-        LoggerManager.Info("posted highscore: " + _posted);
+        LoggerManager.Info("posted highscore: " + _siteContent);
     }
 
     public Dictionary<HighscoreType, List<HighscoreSetting>> GetScores(string name, int score)

@@ -26,7 +26,7 @@ public class LocalHighscore
 
 	public int _maxEntries = 5;
 
-	private List<LocalHighscore.Entry> _entries = new List<LocalHighscore.Entry>();
+	private List<Entry> _entries = new List<Entry>();
 
 	public void GetEntry(int index, out string name, out int points)
 	{
@@ -37,7 +37,7 @@ public class LocalHighscore
 		}
 		else
 		{
-			LocalHighscore.Entry entry = this._entries[index];
+			Entry entry = this._entries[index];
 			name = entry._name;
 			points = entry._points;
 		}
@@ -46,10 +46,10 @@ public class LocalHighscore
 	private void InnerLoadHighscore(string highscoreName)
 	{
 		string json = PlayerPrefs.GetString(highscoreName, string.Empty);
-		this._entries = JsonMapper.ToObject<List<LocalHighscore.Entry>>(json);
+		this._entries = JsonMapper.ToObject<List<Entry>>(json);
 		if (this._entries == null)
 		{
-			this._entries = new List<LocalHighscore.Entry>();
+			this._entries = new List<Entry>();
 		}
 	}
 
@@ -87,18 +87,18 @@ public class LocalHighscore
 		}
 		if (this._entries.Count == 0)
 		{
-			this._entries.Add(new LocalHighscore.Entry(name, points));
+			this._entries.Add(new Entry(name, points));
 		}
 		else
 		{
 			int indexToInsertPoints = this.GetIndexToInsertPoints(points);
 			if (indexToInsertPoints >= 0)
 			{
-				this._entries.Insert(indexToInsertPoints, new LocalHighscore.Entry(name, points));
+				this._entries.Insert(indexToInsertPoints, new Entry(name, points));
 			}
 			else
 			{
-				this._entries.Add(new LocalHighscore.Entry(name, points));
+				this._entries.Add(new Entry(name, points));
 			}
 		}
 		if (this._entries.Count > this._maxEntries)

@@ -16,7 +16,7 @@ public class StartSceneBehaviour : MonoBehaviour {
 		MenuManagerBehaviour menuBehaviour = (MenuManagerBehaviour)FindObjectOfType(typeof(MenuManagerBehaviour));
 		// Appends to the shared list on every press, so repeated presses add duplicate "fromScene"
 		// entries.
-		_parameters.Add(new LevelChangeParameters("fromScene",Application.loadedLevelName));
+		_parameters.Add(new LevelChangeParameters(LevelChangeParameters.FROMSCENE,Application.loadedLevelName));
 		menuBehaviour.StartScene(_scene,_parameters);
 	}
 

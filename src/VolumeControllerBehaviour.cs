@@ -107,7 +107,7 @@ public class VolumeControllerBehaviour : MonoBehaviour
         }
         else // fallback
         {
-            _musicVolume = 1.0f;
+            _musicVolume = _VOLFULL;
             _menuMusic.FadeIn();
             _musicToggle.SetState(3);
         }

@@ -14,7 +14,7 @@ public class demoGUI : MonoBehaviour
 			if(GUI.Button(new Rect(10, 10+i*30, 100, 20), explosions[i].name))
 			{
 				// Each click spawns a new instance at (0,2,0).
-				GameObject gameObj = (GameObject)Instantiate(explosions[i], new Vector3(0,2,0), Quaternion.identity);
+				Instantiate(explosions[i], new Vector3(0,2,0), Quaternion.identity);
 			}
 		}
 		
@@ -24,7 +24,7 @@ public class demoGUI : MonoBehaviour
 			GUI.color = new Color(1,0.75f,0.5f);
 			if(GUI.Button(new Rect(Screen.width-120, 10+line*30, 100, 20), explosions[i].name))
 			{
-				GameObject gameObj = (GameObject)Instantiate(explosions[i], new Vector3(0,2,0), Quaternion.identity);
+				Instantiate(explosions[i], new Vector3(0,2,0), Quaternion.identity);
 			}
 			line++;
 		}		
